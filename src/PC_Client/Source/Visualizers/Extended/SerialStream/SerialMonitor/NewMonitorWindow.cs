@@ -3,12 +3,10 @@ using System.Windows.Forms;
 
 using InterfaceDesigner;
 using ZENVAREL.Protocols;
-using ZENVAREL.Protocols.ApplicationInterface;
 using ZENVAREL.Protocols.DataInterface;
 using ZENVAREL.ProtocolHandlers;
 using ZENVAREL.SerialEngine;
 using ZENVAREL.ServicesModel.Plugins;
-using ZENVAREL.ServicesModel.UserInterface.Common;
 using ZENVAREL.Visualizers;
 using ZENVAREL.Properties;
 

@@ -1,0 +1,7 @@
+namespace ZENVAREL.Controls
+{
+    public interface IErrorReporter
+    {
+        void ShowError(string strMessage);
+    }
+}
