@@ -1,4 +1,3 @@
-using ZENVAREL.Protocols.Buidler;
 using ZENVAREL.Protocols.Channels;
 using ZENVAREL.Properties;
 using ZENVAREL.SerialEngine;

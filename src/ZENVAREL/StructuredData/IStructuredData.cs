@@ -1,0 +1,6 @@
+namespace ZENVAREL.StructuredData
+{
+    public interface IStructuredData
+    {
+    }
+}
