@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using ZENVAREL.Controls.Stream;
+using SerialData = ZENVAREL.Controls.Stream.SerialData;
 using ZENVAREL.Protocols;
 using ZENVAREL.SerialEngine;
 using ZENVAREL.Storage;
@@ -307,7 +308,7 @@ namespace ZENVAREL.Visualizers
             xDoc.WriteElementString("IncludeTime", XmlConvert.ToString(tsbShowLineTime.Checked));
             xDoc.WriteElementString("TimeResolution", txtData.TimeResolution.ToString());
             xDoc.WriteElementString("CustomTimeStamp", Regex.Escape(CustomTimeStampFormat));
-            xDoc.WriteElementString("AutoScroll", XmlConvert.ToString(txtData.AutoScroll));
+            xDoc.WriteElementString("AutoScroll", XmlConvert.ToString(txtData.AutoScrollToNewestData));
             xDoc.WriteElementString("ShowEOLMarkers", XmlConvert.ToString(txtData.DrawEOLMarkers));
             xDoc.WriteElementString("ShowLineTime", XmlConvert.ToString(txtData.ShowLineTime));
             xDoc.WriteElementString("ShowLineDate", XmlConvert.ToString(txtData.ShowLineDate));
@@ -330,7 +331,7 @@ namespace ZENVAREL.Visualizers
 
             xnValue = xnSavedState.SelectSingleNode("AutoScroll/text()");
             if (xnValue != null)
-                txtData.AutoScroll = XmlConvert.ToBoolean(xnValue.Value);
+                txtData.AutoScrollToNewestData = XmlConvert.ToBoolean(xnValue.Value);
 
             xnValue = xnSavedState.SelectSingleNode("ShowEOLMarkers/text()");
             if (xnValue != null)
@@ -726,7 +727,7 @@ namespace ZENVAREL.Visualizers
         {
             string format = GetTimeStampFormat();
             if (!string.IsNullOrEmpty(format))
-                txtData.CopySelectionToClipboard(Controls.Stream.SerialData.DataDirection.Received, format);
+                txtData.CopySelectionToClipboard(SerialData.DataDirection.Received, format);
         }
 
         private string GetTimeStampFormat()
@@ -805,7 +806,7 @@ namespace ZENVAREL.Visualizers
         {
             string format = GetTimeStampFormat();
             if (!string.IsNullOrEmpty(format))
-                txtData.CopyAllToClipboard(Controls.Stream.SerialData.DataDirection.Received, format);
+                txtData.CopyAllToClipboard(SerialData.DataDirection.Received, format);
         }
 
         private void tsbCopy_DropDownOpening(object sender, EventArgs e)

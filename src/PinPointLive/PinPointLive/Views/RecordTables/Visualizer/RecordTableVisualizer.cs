@@ -302,7 +302,7 @@ namespace ZENVAREL.Visualizers
                 return dgvRecords.Rows[nRow]; ;
             }
 
-            int nThisRow = nRow + 1 - dgvRecords.Rows.Count;
+            int nThisRow = nRow + 1 - (dgvRecords.NewRowIndex >= 0 ? dgvRecords.NewRowIndex : dgvRecords.Rows.Count);
             if (nThisRow > 0)
             {
                 dgvRecords.Rows.Add(nThisRow);
