@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace ZENVAREL.Storage
+{
+    public class PatternGroup
+    {
+        public PatternGroup(params PatternDescriptor[] Patterns)
+        {
+            this.Patterns = Patterns;
+        }
+
+        public IEnumerable<PatternDescriptor> Patterns { get; }
+    }
+}
