@@ -10,7 +10,7 @@ using ZENVAREL.Protocols;
 
 namespace ZENVAREL.Components
 {
-    public class AudioLibraryManager : Component, IApplicationComponentPackagePersistor, IAudioLibraryCommands
+    public class AudioLibraryManager : Component, IApplicationComponentPersistor, IApplicationComponentPackagePersistor, IAudioLibraryCommands
     {
         private const string ClipCreationId = "audio-clip";
 
