@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using InterfacePanelCore;
 using ZENVAREL.Controls;
-using ZENVAREL.Controls.PropertyGridExtensions;
 using ZENVAREL.Persistence;
 using ZENVAREL.Project;
 using ZENVAREL.Protocols;
@@ -94,7 +93,7 @@ namespace ZENVAREL.Visualizers
                     "blue"
                 };
 
-                string MapApiPath = "http://open.mapquestapi.com/staticmap/v4/getmap?key=" + m_SharedConfiguration.GetAPIKey() + "&";
+                string MapApiPath = (System.Configuration.ConfigurationManager.AppSettings["MapServerAddress"] ?? "http://open.mapquestapi.com/") + "staticmap/v4/getmap?key=" + m_SharedConfiguration.GetAPIKey() + "&";
 
                 string szPOIs = "&pois=";
 

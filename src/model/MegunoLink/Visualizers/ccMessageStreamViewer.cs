@@ -8,7 +8,6 @@ using System.Xml;
 using System.Windows.Forms;
 using InterfacePanelCore;
 using ZENVAREL.Controls;
-using ZENVAREL.Controls.PropertyGridExtensions;
 using ZENVAREL.Protocols;
 using ZENVAREL.Protocols.UI;
 using ZENVAREL.ProtocolHandlers;
