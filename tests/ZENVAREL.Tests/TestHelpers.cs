@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using InterfacePanelCore;
@@ -36,6 +37,24 @@ namespace ZENVAREL.Tests
             Main.Show();
             Application.DoEvents();
             return Main;
+        }
+
+        /// <summary>
+        /// Handles the next form of type T that is shown (a modal dialog included: a timer runs in its loop).
+        /// </summary>
+        public static void WhenShown<T>(Action<T> fnHandle) where T : Form
+        {
+            var Timer = new System.Windows.Forms.Timer { Interval = 50 };
+            Timer.Tick += (s, e) =>
+            {
+                T Shown = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible);
+                if (Shown != null)
+                {
+                    Timer.Dispose();
+                    fnHandle(Shown);
+                }
+            };
+            Timer.Start();
         }
 
         public static string TempFolder()
