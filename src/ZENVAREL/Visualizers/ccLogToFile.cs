@@ -125,7 +125,7 @@ namespace ZENVAREL.Visualizers
 			{
 				if (m_LogOutput == null)
 				{
-					m_LogOutput = new BufferedStream (new FileStream (strPath, FileMode.Append, FileAccess.Write));
+					m_LogOutput = new BufferedStream (new FileStream (strPath, FileMode.Append, FileAccess.Write, FileShare.Read));
 				}
 			}
 		}
