@@ -105,6 +105,7 @@ namespace InterfacePanelCore
             Services.AddService(typeof(IProjectFile), m_Project);
             Services.AddService(typeof(IDataStoreContainer), m_Project);
             m_Project.DirtyChanged += (s, e) => UpdateTitle();
+            mnuScheduledReports.Checked = m_ReportManager.ScheduledReportsEnabled;
             UpdateTitle();
         }
 
