@@ -1,6 +1,10 @@
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+
+using ZENVAREL.Controls;
+using ZENVAREL.Services;
 
 namespace ZENVAREL.Shell
 {
@@ -36,7 +40,14 @@ namespace ZENVAREL.Shell
         /// </summary>
         internal static void OpenWithDesktop(string strItem)
         {
-            Process.Start(new ProcessStartInfo("xdg-open", "\"" + strItem + "\"") { UseShellExecute = false });
+            try
+            {
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + strItem + "\"") { UseShellExecute = false });
+            }
+            catch (Win32Exception x)
+            {
+                AppServices.GetService<IErrorReporter>()?.ShowError(x.Message);
+            }
         }
     }
 }
