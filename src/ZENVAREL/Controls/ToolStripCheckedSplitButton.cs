@@ -25,7 +25,7 @@ namespace ZENVAREL.Controls
             base.OnPaint(e);
             if (m_bChecked)
             {
-                Rectangle rcButton = ButtonBounds;
+                Rectangle rcButton = new Rectangle(Point.Empty, ButtonBounds.Size); // Mono gives ButtonBounds in the strip's coordinates
                 rcButton.Width--;
                 rcButton.Height--;
                 using (Brush brHighlight = new SolidBrush(Color.FromArgb(64, SystemColors.Highlight)))
