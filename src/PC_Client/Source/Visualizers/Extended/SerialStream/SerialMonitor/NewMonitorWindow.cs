@@ -72,6 +72,7 @@ namespace ZENVAREL.Visualizers
         private void InitializeComponent()
         {
             components = new Container();
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
         }
     }
