@@ -135,13 +135,13 @@ namespace InterfacePanelCore
             // mnuConnect
             // 
             this.mnuConnect.Name = "mnuConnect";
-            this.mnuConnect.Text = "&Connect";
+            this.mnuConnect.Text = "Connect";
             this.mnuConnect.Click += new System.EventHandler(this.mnuConnect_Click);
             // 
             // mnuDisconnect
             // 
             this.mnuDisconnect.Name = "mnuDisconnect";
-            this.mnuDisconnect.Text = "&Disconnect";
+            this.mnuDisconnect.Text = "Disconnect";
             this.mnuDisconnect.Click += new System.EventHandler(this.mnuDisconnect_Click);
             // 
             // mnuVisualizers
