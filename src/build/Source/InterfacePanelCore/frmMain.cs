@@ -274,6 +274,7 @@ namespace InterfacePanelCore
             try
             {
                 m_Source.Open(cbPort.Text, int.Parse(cbBaud.Text));
+                lblStatus.Text = string.Empty;
             }
             catch (Exception x) when (x is SerialConnectionException || x is FormatException || x is OverflowException)
             {
