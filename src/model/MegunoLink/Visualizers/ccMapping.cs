@@ -65,6 +65,7 @@ namespace ZENVAREL.Visualizers
             dgvcLongitude.DataPropertyName = nameof(MappingData.Longitude);
 
             dgvMapping.DataSource = m_LocationList;
+            pbMapping.LoadCompleted += pbMapping_LoadCompleted;
 
             SetDefaultSourceSelector(ccSourceSelector, ccChannelSelector);
         }
@@ -130,6 +131,15 @@ namespace ZENVAREL.Visualizers
                     m_dtLastMapUpdate = DateTime.UtcNow;
                     m_bMapDirty = false;
                 }
+            }
+        }
+
+        private void pbMapping_LoadCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            // Mono does not paint a 24 bit image that covers the whole picture box: show a 32 bit copy.
+            if (e.Error == null && !e.Cancelled)
+            {
+                pbMapping.Image = new Bitmap(pbMapping.Image);
             }
         }
 
