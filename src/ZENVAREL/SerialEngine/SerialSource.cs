@@ -16,6 +16,7 @@ namespace ZENVAREL.SerialEngine
     {
         private readonly ServiceContainer m_Services;
         private SerialPort m_Port;
+        private Thread m_Reader;
 
         public SerialSource(IServiceProvider ProgramServices)
         {
@@ -56,7 +57,8 @@ namespace ZENVAREL.SerialEngine
             PortName = strPortName;
             BaudRate = nBaudRate;
             m_Port = Port;
-            new Thread(() => ReadPort(Port)) { IsBackground = true, Name = "Serial reader " + strPortName }.Start();
+            m_Reader = new Thread(() => ReadPort(Port)) { IsBackground = true, Name = "Serial reader " + strPortName };
+            m_Reader.Start();
             ConnectionStateChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -69,6 +71,9 @@ namespace ZENVAREL.SerialEngine
         {
             if (Port != null && Interlocked.CompareExchange(ref m_Port, null, Port) == Port)
             {
+                // Mono frees the descriptor under a read in progress, which then reads from the next file given that number.
+                if (Thread.CurrentThread != m_Reader)
+                    m_Reader.Join(1000); // bounded: the reader may be waiting for the UI thread (TaskHelper.InvokeOn)
                 Port.Close();
                 ConnectionStateChanged?.Invoke(this, EventArgs.Empty);
             }
