@@ -24,12 +24,18 @@ namespace ZENVAREL.Components
 
         private void bttnAdd_Click(object sender, EventArgs e)
         {
-            if (ofdClips.ShowDialog(this) != DialogResult.OK)
+            if (ofdClips.ShowDialog(this) == DialogResult.OK)
             {
-                return;
+                AddClips(ofdClips.FileNames);
             }
+        }
 
-            foreach (string strFilename in ofdClips.FileNames)
+        /// <summary>
+        /// Adds the WAV files to the list; a file that can't be added is reported to the user.
+        /// </summary>
+        internal void AddClips(IEnumerable<string> Filenames)
+        {
+            foreach (string strFilename in Filenames)
             {
                 try
                 {
