@@ -397,6 +397,7 @@ namespace InterfacePanelCore
                 Persistor.DoClose();
             }
             RemoveVisualizers();
+            m_AudioLibrary.Stop();
             m_Source.Dispose();
             m_Components.Dispose();
         }
