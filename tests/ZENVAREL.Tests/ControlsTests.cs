@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -14,66 +13,27 @@ namespace ZENVAREL.Tests;
 
 public class ControlsTests
 {
-    private static IEnumerable<Control> All(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(All));
-
-    private static T Find<T>(Control Parent, string strName) where T : Control => (T)Parent.Controls.Find(strName, true).Single();
-
-    private static IEnumerable<ToolStripItem> Items(ToolStrip s) =>
-        s == null ? new ToolStripItem[0] : s.Items.Cast<ToolStripItem>().SelectMany(i => Items((i as ToolStripDropDownItem)?.DropDown).Prepend(i));
-
-    private static ToolStripItem Item(Control Parent, string strName) =>
-        All(Parent).SelectMany(c => Items(c as ToolStrip).Concat(Items(c.ContextMenuStrip))).First(i => i.Name == strName);
-
-    private static void Click(Control Parent, params string[] astrNames)
-    {
-        foreach (var Clicked in astrNames.Select(x => Item(Parent, x)))
-        {
-            if (Clicked is ToolStripSplitButton Split)
-                Split.PerformButtonClick();
-            else
-                Clicked.PerformClick();
-        }
-    }
-
-    private static void Press(Control Parent, string strName) => Find<Button>(Parent, strName).PerformClick();
-
     private static void Copied(Control Parent, string strItem, string strText)
     {
-        Click(Parent, strItem);
+        Ui.Click(Parent, strItem);
         Assert.Equal(strText, Clipboard.GetText());
     }
 
     private static void Send(Control Monitor, string strText)
     {
-        Find<ComboBox>(Monitor, "cbSend").Text = strText;
-        Press(Monitor, "sbtnSend");
-    }
-
-    // Mono's file dialog and message box
-    private static void WhenShown(string strType, Action<Form> fnHandle)
-    {
-        var Timer = new Timer { Interval = 50 };
-        Timer.Tick += (s, e) =>
-        {
-            Form Shown = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.GetType().Name == strType);
-            if (Shown != null)
-            {
-                Timer.Dispose();
-                fnHandle(Shown);
-            }
-        };
-        Timer.Start();
+        Monitor.Find<ComboBox>("cbSend").Text = strText;
+        Ui.Click(Monitor, "sbtnSend");
     }
 
     private static void WhenSaveAs(string strPath, int nType)
     {
-        WhenShown("DialogForm", f =>
+        Ui.WhenShown<Form>(f =>
         {
-            var Combos = All(f).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().ToList();
+            var Combos = f.All().Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().ToList();
             Combos.Single(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = nType;
             Combos.Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = strPath;
-            All(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-        });
+            f.All().OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+        }, "DialogForm");
     }
 
     private static void Run(Type Visualizer, Action<frmMain, Device, ccSerialVisualizer> fnTest)
@@ -88,9 +48,7 @@ public class ControlsTests
         }
     }
 
-    private static StreamViewer Viewer(Control Monitor) => Find<StreamViewer>(Monitor, "txtData");
-
-    private static DataGridView Grid(Control Table) => Find<DataGridView>(Table, "dgvRecords");
+    private static DataGridView Grid(Control Table) => Table.Find<DataGridView>("dgvRecords");
 
     private static string Cells(DataGridView g) => string.Join(";", g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
 
@@ -99,23 +57,23 @@ public class ControlsTests
     {
         Run(typeof(ccRawTextStreamViewer), (Main, Dev, Monitor) =>
         {
-            var Text = Find<TextBox>(Monitor, "txtView");
+            var Text = Monitor.Find<TextBox>("txtView");
             Dev.Send("one\r\n");
             Assert.True(Ui.Pump(() => Text.Text == "one"));
-            Click(Monitor, "tsbShowLineDate", "tsbShowLineTime", "tsmTimeResolution1ms", "tsbShowEOLMarkers", "tsbWordWrap");
-            Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3} one\u00b6$", Viewer(Monitor).GetText());
+            Ui.Click(Monitor, "tsbShowLineDate", "tsbShowLineTime", "tsmTimeResolution1ms", "tsbShowEOLMarkers", "tsbWordWrap");
+            Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3} one\u00b6$", Monitor.Viewer().GetText());
             Assert.True(Text.WordWrap);
 
-            Click(Monitor, "tsbAutoScroll");
+            Ui.Click(Monitor, "tsbAutoScroll");
             Text.Select(0, 0);
             Dev.Send("two\n");
             Assert.True(Ui.Pump(() => Text.Text.Contains("two")));
             Assert.Equal(0, Text.SelectionStart);
-            Click(Monitor, "tsbAutoScroll");
+            Ui.Click(Monitor, "tsbAutoScroll");
             Assert.Equal(Text.TextLength, Text.SelectionStart);
 
-            Click(Monitor, "tsbClear");
-            Assert.Equal("", Viewer(Monitor).GetText());
+            Ui.Click(Monitor, "tsbClear");
+            Assert.Equal("", Monitor.Viewer().GetText());
         });
     }
 
@@ -124,7 +82,7 @@ public class ControlsTests
     {
         Run(typeof(ccRawTextStreamViewer), (Main, Dev, Monitor) =>
         {
-            var Text = Find<TextBox>(Monitor, "txtView");
+            var Text = Monitor.Find<TextBox>("txtView");
             Dev.Send("in\n");
             Assert.True(Ui.Pump(() => Text.Text == "in"));
             Send(Monitor, "out");
@@ -137,8 +95,8 @@ public class ControlsTests
             Copied(Monitor, "mnuCopySelectionSent", "out\r\n");
             Ui.WhenShown<frmEditTimeStampFormat>(f =>
             {
-                Find<TextBox>(f, "txtFormat").Text = "'at'";
-                Press(f, "bttnOK");
+                f.Find<TextBox>("txtFormat").Text = "'at'";
+                Ui.Click(f, "bttnOK");
             });
             Copied(Monitor, "mnuCopyAllWithTimestamps", "at in\r\n");
         });
@@ -150,10 +108,10 @@ public class ControlsTests
         Run(typeof(ccRawTextStreamViewer), (Main, Dev, Monitor) =>
         {
             Dev.Send("a\nb\n");
-            Assert.True(Ui.Pump(() => Viewer(Monitor).GetText() == "a\r\nb"));
+            Assert.True(Ui.Pump(() => Monitor.Viewer().GetText() == "a\r\nb"));
             string strPath = Path.Combine(Ui.TempFolder(), "data.txt");
             WhenSaveAs(strPath, 0);
-            Click(Monitor, "tsbSaveData");
+            Ui.Click(Monitor, "tsbSaveData");
             Assert.Equal("a\r\nb", File.ReadAllText(strPath));
         });
     }
@@ -163,13 +121,13 @@ public class ControlsTests
     {
         Run(typeof(ccRawTextStreamViewer), (Main, Dev, Monitor) =>
         {
-            var SendBox = Find<ComboBox>(Monitor, "cbSend");
+            var SendBox = Monitor.Find<ComboBox>("cbSend");
             Send(Monitor, "go");
             Assert.Equal("go\r\n", Dev.Receive());
-            Click(Monitor, "mnuAddCarriageReturn");
+            Ui.Click(Monitor, "mnuAddCarriageReturn");
             Send(Monitor, "go");
             Assert.Equal("go\n", Dev.Receive());
-            Click(Monitor, "mnuAddNewLine", "mnuClearOnSend", "mnuAutoCompleteSendMessages");
+            Ui.Click(Monitor, "mnuAddNewLine", "mnuClearOnSend", "mnuAutoCompleteSendMessages");
             Send(Monitor, "two");
             Assert.Equal("two", Dev.Receive());
             Assert.Equal("", SendBox.Text);
@@ -178,12 +136,12 @@ public class ControlsTests
             Assert.Equal(new object[] { "go", "two" }, SendBox.Items.Cast<object>());
             Ui.WhenShown<frmEditMessageHistory>(f =>
             {
-                Find<TextBox>(f, "txtMessages").Text = "x\r\n\r\ny";
-                Press(f, "bttnOK");
+                f.Find<TextBox>("txtMessages").Text = "x\r\n\r\ny";
+                Ui.Click(f, "bttnOK");
             });
-            Click(Monitor, "mnuEditSendHistory");
+            Ui.Click(Monitor, "mnuEditSendHistory");
             Assert.Equal(new object[] { "x", "y" }, SendBox.Items.Cast<object>());
-            Click(Monitor, "mnuClearSendHistory");
+            Ui.Click(Monitor, "mnuClearSendHistory");
             Assert.Empty(SendBox.Items);
         });
     }
@@ -193,14 +151,14 @@ public class ControlsTests
     {
         Run(typeof(ccRawTextStreamViewer), (Main, Dev, First) =>
         {
-            Click(First, "tsbWordWrap", "tsmTimeResolution10ms", "mnuAddCarriageReturn", "mnuAutoCompleteSendMessages");
+            Ui.Click(First, "tsbWordWrap", "tsmTimeResolution10ms", "mnuAddCarriageReturn", "mnuAutoCompleteSendMessages");
             Send(First, "kept");
             Assert.Equal("kept\n", Dev.Receive());
 
             var Second = Main.AddVisualizer(typeof(ccMessageStreamViewer));
-            var SendBox = Find<ComboBox>(Second, "cbSend");
-            Assert.True(Find<TextBox>(Second, "txtView").WordWrap);
-            Assert.Equal(TimeResolution.HundredthsOfSeconds, Viewer(Second).TimeResolution);
+            var SendBox = Second.Find<ComboBox>("cbSend");
+            Assert.True(Second.Find<TextBox>("txtView").WordWrap);
+            Assert.Equal(TimeResolution.HundredthsOfSeconds, Second.Viewer().TimeResolution);
             Assert.Equal(AutoCompleteMode.None, SendBox.AutoCompleteMode);
             Assert.Equal(new object[] { "kept" }, SendBox.Items.Cast<object>());
             Send(Second, "x");
@@ -214,10 +172,10 @@ public class ControlsTests
         Run(typeof(ccMessageStreamViewer), (Main, Dev, Monitor) =>
         {
             Dev.Send("noise{MESSAGE|DATA|hello}\n");
-            Assert.True(Ui.Pump(() => Viewer(Monitor).GetText() == "hello"));
+            Assert.True(Ui.Pump(() => Monitor.Viewer().GetText() == "hello"));
             Send(Monitor, "hi");
             Assert.Equal("hi\r\n", Dev.Receive());
-            Assert.Equal("hello\r\nhi", Viewer(Monitor).GetText());
+            Assert.Equal("hello\r\nhi", Monitor.Viewer().GetText());
             Copied(Monitor, "mnuCopyAllSent", "hi\r\n");
         });
     }
@@ -229,28 +187,28 @@ public class ControlsTests
         {
             Ui.WhenShown<frmColumnCollectionEditor>(f =>
             {
-                var List = Find<ListView>(f, "lvColumns");
+                var List = f.Find<ListView>("lvColumns");
                 void Edit(string strButton, string strHeader)
                 {
                     Ui.WhenShown<frmEditColumn>(e =>
                     {
-                        Find<TextBox>(e, "txtHeader").Text = strHeader;
-                        Press(e, "bttnOK");
+                        e.Find<TextBox>("txtHeader").Text = strHeader;
+                        Ui.Click(e, "bttnOK");
                     });
-                    Press(f, strButton);
+                    Ui.Click(f, strButton);
                 }
                 List.Items[1].Selected = true;
-                WhenShown("MessageBoxForm", m => All(m).OfType<Button>().Single(b => b.Text.Contains("Yes")).PerformClick());
-                Press(f, "bttnDeleteColumn");
+                Ui.WhenShown<Form>(m => m.All().OfType<Button>().Single(b => b.Text.Contains("Yes")).PerformClick(), "MessageBoxForm");
+                Ui.Click(f, "bttnDeleteColumn");
                 Edit("bttnAddColumn", "New");
                 List.Items[0].Selected = true;
                 Edit("bttnEditColumn", "Renamed");
-                Find<RadioButton>(f, "rbLogicalOrder").Checked = true;
+                f.Find<RadioButton>("rbLogicalOrder").Checked = true;
                 List.Items[4].Selected = true;
-                Press(f, "bttnMoveUp");
-                Press(f, "bttnClose");
+                Ui.Click(f, "bttnMoveUp");
+                Ui.Click(f, "bttnClose");
             });
-            Click(Table, "tsbEditColumns");
+            Ui.Click(Table, "tsbEditColumns");
             var g = Grid(Table);
             Assert.Equal("Renamed,Column 2,Column 3,New,Column 4", string.Join(",", g.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)));
             Assert.Equal(new[] { 0, 2, 3, 5, 4 }, g.Columns.Cast<DataGridViewColumn>().Select(c => RecordTableColumnInformation.From(c).Id));
@@ -267,7 +225,7 @@ public class ControlsTests
             Copied(Table, "mnuCopyAllWithHeaders", "Column 0\tColumn 1\tColumn 2\tColumn 3\tColumn 4\na\tb<\t\t\t\nc\t\t\t\t\n");
             string strPath = Path.Combine(Ui.TempFolder(), "table.html");
             WhenSaveAs(strPath, 2);
-            Click(Table, "mnuSaveAllNoHeaders");
+            Ui.Click(Table, "mnuSaveAllNoHeaders");
             Assert.Contains("<tr><td>a</td><td>b&lt;</td><td></td><td></td><td></td></tr>", File.ReadAllText(strPath));
         });
     }
@@ -281,11 +239,11 @@ public class ControlsTests
             Dev.Send("{TABLE|ADD|a}{TABLE|ADD|b}{TABLE|ADD|c}");
             Assert.True(Ui.Pump(() => Cells(g) == "a;b;c"));
             g.Rows[2].Selected = true;
-            Click(Table, "tsbMoveUp");
+            Ui.Click(Table, "tsbMoveUp");
             Assert.Equal("a;c;b", Cells(g));
-            Click(Table, "tsbMoveDown");
+            Ui.Click(Table, "tsbMoveDown");
             Assert.Equal("a;b;c", Cells(g));
-            Click(Table, "tsbDeleteSelected");
+            Ui.Click(Table, "tsbDeleteSelected");
             Assert.Equal("a;b", Cells(g));
         });
     }

@@ -16,16 +16,6 @@ namespace ZENVAREL.Tests
 {
     public class MappingTests
     {
-        private static T Find<T>(Control Parent, string strName) where T : Control
-        {
-            return Parent.Controls.Find(strName, true).OfType<T>().Single();
-        }
-
-        private static void ClickAPIKey(Control Map)
-        {
-            Find<ToolStrip>(Map, "toolStrip1").Items["tsbAPIKey"].PerformClick();
-        }
-
         private static Color ScreenPixel(Control Ctrl, Point At)
         {
             using (var Shot = new Bitmap(1, 1))
@@ -67,7 +57,7 @@ namespace ZENVAREL.Tests
                     Config.CustomAPIKey = bUserKey ? "key" : "";
                     Config.MaxUpdateInterval = 1;
                     Main.Source.Open(Dev.Port, 9600);
-                    var Picture = Find<PictureBox>(Map, "pbMapping");
+                    var Picture = Map.Find<PictureBox>("pbMapping");
                     AsyncCompletedEventArgs Loaded = null;
                     Picture.LoadCompleted += (s, e) => Loaded = e;
                     fnRun(Dev, Map, Picture, () => Ui.Pump(() => Loaded != null, 10000) ? Loaded : null);
@@ -86,7 +76,7 @@ namespace ZENVAREL.Tests
             using (var Dev = new Device())
             using (var Main = Ui.StartProgram())
             {
-                var Grid = Find<DataGridView>(Main.AddVisualizer(typeof(ccMapping)), "dgvMapping");
+                var Grid = Main.AddVisualizer(typeof(ccMapping)).Find<DataGridView>("dgvMapping");
                 Main.Source.Open(Dev.Port, 9600);
                 Func<string> fnRows = () => string.Join(";", Grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value))));
                 Dev.Send("{MAP|SET|Home|-36.85|174.76}x{map|set|Work|1|2}{MAP|SET|Boat|3|4}");
@@ -104,7 +94,7 @@ namespace ZENVAREL.Tests
         {
             WithMapServer(true, (Dev, Map, Picture, fnWaitLoad) =>
             {
-                var Grid = Find<DataGridView>(Map, "dgvMapping");
+                var Grid = Map.Find<DataGridView>("dgvMapping");
                 Dev.Send("{MAP|SET|Centre|0|0}{MAP|SET|Hidden|45|90}");
                 Assert.True(Ui.Pump(() => Grid.Rows.Count == 2));
                 Grid[0, 1].Value = false;
@@ -135,12 +125,12 @@ namespace ZENVAREL.Tests
             {
                 Ui.WhenShown<frmAPIKey>(f =>
                 {
-                    Find<RadioButton>(f, "rbUserKey").Checked = true;
-                    Find<TextBox>(f, "txtUserKey").Text = "my-key";
-                    Find<NumericUpDown>(f, "numMaxUpdateRate").Value = 3;
-                    Find<Button>(f, "bttnOK").PerformClick();
+                    f.Find<RadioButton>("rbUserKey").Checked = true;
+                    f.Find<TextBox>("txtUserKey").Text = "my-key";
+                    f.Find<NumericUpDown>("numMaxUpdateRate").Value = 3;
+                    Ui.Click(f, "bttnOK");
                 });
-                ClickAPIKey(Main.AddVisualizer(typeof(ccMapping)));
+                Ui.Click(Main.AddVisualizer(typeof(ccMapping)), "tsbAPIKey");
                 Main.SaveProject(strProject);
                 Main.NewProject();
                 Main.OpenProject(strProject);
@@ -154,30 +144,19 @@ namespace ZENVAREL.Tests
         [Fact]
         public void APIKeyDialogLinkOpensTheMapQuestPage()
         {
-            string strFolder = Ui.TempFolder();
-            string strLog = Path.Combine(strFolder, "opened");
-            File.WriteAllText(Path.Combine(strFolder, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + strLog + "\n");
-            Process.Start("chmod", "+x " + Path.Combine(strFolder, "xdg-open")).WaitForExit();
-            string strPath = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", strFolder + ":" + strPath);
-            try
+            using (var Main = Ui.StartProgram())
             {
-                using (var Main = Ui.StartProgram())
+                Assert.Equal("https://developer.mapquest.com/", Ui.Opened(() =>
                 {
                     Ui.WhenShown<frmAPIKey>(f =>
                     {
-                        var Link = Find<LinkLabel>(f, "llMapQuest");
+                        var Link = f.Find<LinkLabel>("llMapQuest");
                         typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Link, new object[] { new LinkLabelLinkClickedEventArgs(Link.Links[0]) });
                         f.Close();
                     });
-                    ClickAPIKey(Main.AddVisualizer(typeof(ccMapping)));
-                    Assert.True(Ui.Pump(() => File.Exists(strLog) && File.ReadAllText(strLog) == "https://developer.mapquest.com/\n"));
-                    Main.Close();
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", strPath);
+                    Ui.Click(Main.AddVisualizer(typeof(ccMapping)), "tsbAPIKey");
+                }, true, 5000));
+                Main.Close();
             }
         }
 

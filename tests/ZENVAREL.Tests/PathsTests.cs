@@ -16,26 +16,11 @@ namespace ZENVAREL.Tests
 {
     public class PathsTests
     {
-        private static T Find<T>(Control Parent, string strName) where T : Control
-        {
-            return (T)Parent.Controls.Find(strName, true)[0];
-        }
-
         private static XmlNode Xml(string strXml)
         {
             var Doc = new XmlDocument();
             Doc.LoadXml(strXml);
             return Doc.DocumentElement;
-        }
-
-        private static ToolStripItem ReportingMenu(Form Main, string strName)
-        {
-            return ((ToolStripMenuItem)Main.MainMenuStrip.Items["mnuReporting"]).DropDownItems[strName];
-        }
-
-        private static void StartLogging(Control Log)
-        {
-            ((ToolStripSplitButton)Find<ToolStrip>(Log, "tsMenu").Items["tsbEnableLog"]).PerformButtonClick();
         }
 
         [Theory]
@@ -49,13 +34,13 @@ namespace ZENVAREL.Tests
                 var Log = Main.AddVisualizer(VisualizerType);
                 Ui.WhenShown<frmEditBaseFolder>(dlg =>
                 {
-                    Find<ComboBox>(dlg, "cbBaseFolder").SelectedIndex = (int)Base.Absolute;
-                    Find<ccFilePattern>(dlg, "cfpFolder").FileNamePattern = Path.Combine(strFolder, "[date]");
-                    Find<ccFilePattern>(dlg, "cfpFileName").FileNamePattern = "log.txt";
-                    Find<Button>(dlg, "bttnOK").PerformClick();
+                    dlg.Find<ComboBox>("cbBaseFolder").SelectedIndex = (int)Base.Absolute;
+                    dlg.Find<ccFilePattern>("cfpFolder").FileNamePattern = Path.Combine(strFolder, "[date]");
+                    dlg.Find<ccFilePattern>("cfpFileName").FileNamePattern = "log.txt";
+                    Ui.Click(dlg, "bttnOK");
                 });
-                Find<Button>(Log, "bttnConfigureLogPath").PerformClick();
-                StartLogging(Log);
+                Ui.Click(Log, "bttnConfigureLogPath");
+                Ui.Click(Log, "tsbEnableLog");
                 Assert.True(File.Exists(Path.Combine(strFolder, DateTime.Now.ToString("yyyy-MM-dd"), "log.txt")));
                 Main.Close();
             }
@@ -68,15 +53,15 @@ namespace ZENVAREL.Tests
             {
                 Ui.WhenShown<frmReporting>(dlg =>
                 {
-                    Find<ComboBox>(dlg, "cbBaseFolder").SelectedIndex = (int)Base.ProjectFolder;
-                    Find<ccFilePattern>(dlg, "cfpFolder").FileNamePattern = "R [Seq]";
-                    Find<ComboBox>(dlg, "cbUnits").SelectedIndex = 0;
-                    Find<NumericUpDown>(dlg, "nudPeriod").Value = 5;
-                    Find<CheckBox>(dlg, "chkEnable").Checked = false;
-                    Find<CheckBox>(dlg, "chkEnableAudibleFeedback").Checked = false;
-                    Find<Button>(dlg, "bttnCancel").PerformClick();
+                    dlg.Find<ComboBox>("cbBaseFolder").SelectedIndex = (int)Base.ProjectFolder;
+                    dlg.Find<ccFilePattern>("cfpFolder").FileNamePattern = "R [Seq]";
+                    dlg.Find<ComboBox>("cbUnits").SelectedIndex = 0;
+                    dlg.Find<NumericUpDown>("nudPeriod").Value = 5;
+                    dlg.Find<CheckBox>("chkEnable").Checked = false;
+                    dlg.Find<CheckBox>("chkEnableAudibleFeedback").Checked = false;
+                    Ui.Click(dlg, "bttnCancel");
                 });
-                ReportingMenu(Main, "mnuConfigureReporting").PerformClick();
+                Ui.Click(Main, "mnuConfigureReporting");
                 var Manager = AppServices.GetService<IReportingManager>();
                 var Settings = Manager.ReportToFolderSettings;
                 Assert.Equal((Base.ProjectFolder, "R [Seq]", TimeSpan.FromMinutes(5), false, false),
@@ -98,25 +83,23 @@ namespace ZENVAREL.Tests
                 var Table = Main.AddVisualizer(typeof(ccRecordTable));
                 Main.SaveProject(Path.Combine(strProjectFolder, "p.zvp"));
                 Main.Source.Open(Dev.Port, 9600);
-                StartLogging(Log);
+                Ui.Click(Log, "tsbEnableLog");
                 Dev.Send("{TABLE|ADD|a1|b1}\n");
-                var Grid = Find<DataGridView>(Table, "dgvRecords");
+                var Grid = Table.Find<DataGridView>("dgvRecords");
                 Assert.True(Ui.Pump(() => Grid.Rows.Cast<DataGridViewRow>().Any(x => "a1".Equals(x.Cells[0].Value))));
 
                 Ui.WhenShown<frmReporting>(dlg =>
                 {
-                    Find<ListView>(dlg, "lvVisualizers").Items.Cast<ListViewItem>().Single(x => x.Text == "Record Table").Selected = true;
-                    Find<ccFilePattern>(dlg, "ccFilePattern").FileNamePattern = "t [Seq]";
-                    Find<RadioButton>(dlg, "rbFmtCSV").Checked = true;
-                    Find<Button>(dlg, "bttnCancel").PerformClick();
+                    dlg.Find<ListView>("lvVisualizers").Items.Cast<ListViewItem>().Single(x => x.Text == "Record Table").Selected = true;
+                    dlg.Find<ccFilePattern>("ccFilePattern").FileNamePattern = "t [Seq]";
+                    dlg.Find<RadioButton>("rbFmtCSV").Checked = true;
+                    Ui.Click(dlg, "bttnCancel");
                 });
-                ReportingMenu(Main, "mnuConfigureReporting").PerformClick();
+                Ui.Click(Main, "mnuConfigureReporting");
                 var Manager = AppServices.GetService<IReportingManager>();
                 Manager.EnableAudibleFeedback = false;
                 Manager.ReportToFolderSettings.Destination = new ParameterizedPath(Base.ProjectFolder, "R [Seq]", String.Empty);
-                var GenerateNow = ReportingMenu(Main, "mnuGenerateReport");
-                GenerateNow.PerformClick();
-                GenerateNow.PerformClick();
+                Ui.Click(Main, "mnuGenerateReport", "mnuGenerateReport");
 
                 Assert.Contains("a1,b1", File.ReadAllText(Path.Combine(strProjectFolder, "R 1", "t 1.csv")));
                 Assert.Contains("{TABLE|ADD|a1|b1}", File.ReadAllText(Path.Combine(strProjectFolder, "R 1", "log.txt")));
@@ -140,7 +123,7 @@ namespace ZENVAREL.Tests
                     Loaded = dlg.Path;
                     dlg.Close();
                 });
-                Find<Button>(Log, "bttnConfigureLogPath").PerformClick();
+                Ui.Click(Log, "bttnConfigureLogPath");
                 Assert.Equal((Expected, strFolder, "a.txt"), (Loaded.BaseFolder, Loaded.FolderPattern, Loaded.FilenamePattern));
                 Main.Close();
             }

@@ -21,17 +21,6 @@ namespace ZENVAREL.Tests
 {
     public class PersistenceTests
     {
-        private static T Find<T>(Control Parent, string strName) where T : Control => Parent.Controls.Find(strName, true).OfType<T>().First();
-
-        // Mono's ToolStripItemCollection.Find doesn't look into split buttons
-        private static ToolStripItem Item(ToolStripItemCollection Items, string strName) =>
-            Items[strName] ?? Items.OfType<ToolStripDropDownItem>().Select(x => Item(x.DropDownItems, strName)).FirstOrDefault(x => x != null);
-
-        private static ToolStripItem Item(Control Parent, string strName) =>
-            Parent is ToolStrip ts ? Item(ts.Items, strName) : Parent.Controls.Cast<Control>().Select(x => Item(x, strName)).FirstOrDefault(x => x != null);
-
-        private static ToolStripMenuItem Menu(frmMain Main, string strName) => (ToolStripMenuItem)Item(Main.MainMenuStrip.Items, strName);
-
         // change a new project, save it, check it opened in a fresh main window
         private static void SaveAndOpen(Action<frmMain> fnChange, Action<frmMain, string> fnCheck)
         {
@@ -57,24 +46,24 @@ namespace ZENVAREL.Tests
             SaveAndOpen(Main =>
             {
                 var Monitor = Main.AddVisualizer(typeof(ccRawTextStreamViewer));
-                ((ToolStripSplitButton)Item(Monitor, "tsbShowLineTime")).PerformButtonClick();
-                Find<SplitButton>(Monitor, "sbtnSend").SplitMenuStrip.Items["mnuAddCarriageReturn"].PerformClick();
+                Ui.Click(Monitor, "tsbShowLineTime");
+                Ui.Click(Monitor, "mnuAddCarriageReturn");
                 ((ccMessageStreamViewer)Main.AddVisualizer(typeof(ccMessageStreamViewer))).SelectedChannels.Select(new[] { "gps" });
-                Item(Main.AddVisualizer(typeof(ccLogToFile)), "tsbIncludeDate").PerformClick();
+                Ui.Click(Main.AddVisualizer(typeof(ccLogToFile)), "tsbIncludeDate");
                 Ui.WhenShown<frmEditBaseFolder>(f =>
                 {
-                    Find<ComboBox>(f, "cbBaseFolder").SelectedIndex = (int)ParameterizedPath.SpecialFolder.Absolute;
-                    Find<ccFilePattern>(f, "cfpFolder").FileNamePattern = strFolder;
-                    Find<CheckBox>(f, "chkAllowControlLogging").Checked = true;
+                    f.Find<ComboBox>("cbBaseFolder").SelectedIndex = (int)ParameterizedPath.SpecialFolder.Absolute;
+                    f.Find<ccFilePattern>("cfpFolder").FileNamePattern = strFolder;
+                    f.Find<CheckBox>("chkAllowControlLogging").Checked = true;
                     f.AcceptButton.PerformClick();
                 });
-                Find<Button>(Main.AddVisualizer(typeof(ccFileWriter)), "bttnConfigureLogPath").PerformClick();
+                Ui.Click(Main.AddVisualizer(typeof(ccFileWriter)), "bttnConfigureLogPath");
                 Main.AddVisualizer(typeof(ccMapping)).ContentName = "Harbour";
                 var Table = (ccRecordTable)Main.AddVisualizer(typeof(ccRecordTable));
-                var Column = Find<DataGridView>(Table, "dgvRecords").Columns[1];
+                var Column = Table.Find<DataGridView>("dgvRecords").Columns[1];
                 Column.HeaderText = "Speed";
                 RecordTableColumnInformation.From(Column).Id = 7;
-                Find<RadioButton>(Table.CreateReportPropertiesUI(), "rbFmtCSV").Checked = true;
+                Table.CreateReportPropertiesUI().Find<RadioButton>("rbFmtCSV").Checked = true;
             }, (Main, strPath) =>
             {
                 Assert.Equal("Harbour", Main.Visualizers.ElementAt(4).Parent.Text);
@@ -95,13 +84,13 @@ namespace ZENVAREL.Tests
             SaveAndOpen(Main =>
             {
                 Main.Project.TryFindOrCreateDataStore<SerialMonitorData>().MessageHistory.Add("ping");
-                Item(Main.AddVisualizer(typeof(ccLogToFile)), "tsbIncludeDate").PerformClick();
+                Ui.Click(Main.AddVisualizer(typeof(ccLogToFile)), "tsbIncludeDate");
                 Main.Project.TryFindOrCreateDataStore<MapConfiguration>().CustomAPIKey = "K1";
             }, (Main, strPath) =>
             {
                 // new visualizers start from the shared data
-                Assert.Equal(new[] { "ping" }, Find<ComboBox>(Main.AddVisualizer(typeof(ccMessageStreamViewer)), "cbSend").Items.Cast<string>());
-                Assert.True(((ToolStripMenuItem)Item(Main.AddVisualizer(typeof(ccFileWriter)), "tsbIncludeDate")).Checked);
+                Assert.Equal(new[] { "ping" }, Main.AddVisualizer(typeof(ccMessageStreamViewer)).Find<ComboBox>("cbSend").Items.Cast<string>());
+                Assert.True(Main.AddVisualizer(typeof(ccFileWriter)).Find<ToolStripMenuItem>("tsbIncludeDate").Checked);
                 Assert.Equal("K1", Main.Project.TryFindOrCreateDataStore<MapConfiguration>().CustomAPIKey);
             });
         }
@@ -113,22 +102,22 @@ namespace ZENVAREL.Tests
             {
                 Ui.WhenShown<frmReporting>(f =>
                 {
-                    Find<CheckBox>(f, "chkEnableAudibleFeedback").Checked = false;
-                    Find<CheckBox>(f, "chkEnable").Checked = false;
-                    Find<NumericUpDown>(f, "nudPeriod").Value = 3;
-                    Find<ccFilePattern>(f, "cfpFolder").FileNamePattern = "Reports";
+                    f.Find<CheckBox>("chkEnableAudibleFeedback").Checked = false;
+                    f.Find<CheckBox>("chkEnable").Checked = false;
+                    f.Find<NumericUpDown>("nudPeriod").Value = 3;
+                    f.Find<ccFilePattern>("cfpFolder").FileNamePattern = "Reports";
                     f.Close();
                 });
-                Menu(Main, "mnuConfigureReporting").PerformClick();
-                Menu(Main, "mnuScheduledReports").PerformClick();
+                Ui.Click(Main, "mnuConfigureReporting");
+                Ui.Click(Main, "mnuScheduledReports");
             }, (Main, strPath) =>
             {
                 var Reports = (ReportManager)AppServices.GetService<IReportingManager>();
                 var Folder = Reports.ReportToFolderSettings;
                 Assert.Equal((false, true, false, TimeSpan.FromHours(3), "Reports"),
-                    (Reports.EnableAudibleFeedback, Menu(Main, "mnuScheduledReports").Checked, Folder.Enable, Folder.Schedule, Folder.Destination.FolderPattern));
+                    (Reports.EnableAudibleFeedback, Main.Find<ToolStripMenuItem>("mnuScheduledReports").Checked, Folder.Enable, Folder.Schedule, Folder.Destination.FolderPattern));
                 Main.NewProject();
-                Assert.False(Menu(Main, "mnuScheduledReports").Checked);
+                Assert.False(Main.Find<ToolStripMenuItem>("mnuScheduledReports").Checked);
             });
         }
 
@@ -143,26 +132,26 @@ namespace ZENVAREL.Tests
             {
                 Ui.WhenShown<frmClipEditor>(f =>
                 {
-                    Find<ListBox>(f, "lbClips").Items.Add(new AudioClip(strWave));
+                    f.Find<ListBox>("lbClips").Items.Add(new AudioClip(strWave));
                     f.AcceptButton.PerformClick();
                 });
-                Menu(Main, "mnuAudioClips").PerformClick();
+                Ui.Click(Main, "mnuAudioClips");
                 Ui.WhenShown<frmSpeechSettings>(f =>
                 {
-                    Find<ComboBox>(f, "cbVoice").SelectedItem = "German";
-                    Find<TrackBar>(f, "tbRate").Value = 4;
-                    Find<TrackBar>(f, "tbVolume").Value = 40;
+                    f.Find<ComboBox>("cbVoice").SelectedItem = "German";
+                    f.Find<TrackBar>("tbRate").Value = 4;
+                    f.Find<TrackBar>("tbVolume").Value = 40;
                     f.AcceptButton.PerformClick();
                 });
-                Menu(Main, "mnuSpeechSettings").PerformClick();
+                Ui.Click(Main, "mnuSpeechSettings");
             }, (Main, strPath) =>
             {
                 Ui.WhenShown<frmSpeechSettings>(f =>
                 {
-                    Speech = (Find<ComboBox>(f, "cbVoice").SelectedItem, Find<TrackBar>(f, "tbRate").Value, Find<TrackBar>(f, "tbVolume").Value);
+                    Speech = (f.Find<ComboBox>("cbVoice").SelectedItem, f.Find<TrackBar>("tbRate").Value, f.Find<TrackBar>("tbVolume").Value);
                     f.Close();
                 });
-                Menu(Main, "mnuSpeechSettings").PerformClick();
+                Ui.Click(Main, "mnuSpeechSettings");
 
                 // the clip, saved again from what was opened
                 Main.SaveProject(strPath);
@@ -195,7 +184,7 @@ namespace ZENVAREL.Tests
         {
             SaveAndOpen(Main =>
             {
-                Find<SplitButton>(Main.AddVisualizer(typeof(ccRawTextStreamViewer)), "sbtnSend").SplitMenuStrip.Items["mnuAddCarriageReturn"].PerformClick();
+                Ui.Click(Main.AddVisualizer(typeof(ccRawTextStreamViewer)), "mnuAddCarriageReturn");
                 Assert.Equal("ZENVAREL - Untitled*", Main.Text);
             }, (Main, strPath) => Assert.Equal("ZENVAREL - p.zvp", Main.Text));
         }

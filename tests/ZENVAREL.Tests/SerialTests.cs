@@ -28,11 +28,11 @@ namespace ZENVAREL.Tests
             using (var Dev = new Device())
             using (var Main = Ui.StartProgram())
             {
-                var Send = Find<Button>(Main.AddVisualizer(typeof(ccRawTextStreamViewer)), "sbtnSend");
+                var Send = Main.AddVisualizer(typeof(ccRawTextStreamViewer)).Find<Button>("sbtnSend");
                 Assert.False(Send.Enabled);
                 Connect(Main, Dev);
                 Assert.True(Ui.Pump(() => Send.Enabled) && Main.Source.IsConnected);
-                Find<ToolStripMenuItem>(Main, "mnuDisconnect").PerformClick();
+                Ui.Click(Main, "mnuDisconnect");
                 Assert.True(Ui.Pump(() => !Send.Enabled) && !Main.Source.IsConnected);
                 Main.Close();
             }
@@ -44,7 +44,7 @@ namespace ZENVAREL.Tests
             var Dev = new Device();
             using (var Main = Ui.StartProgram())
             {
-                var Send = Find<Button>(Main.AddVisualizer(typeof(ccRawTextStreamViewer)), "sbtnSend");
+                var Send = Main.AddVisualizer(typeof(ccRawTextStreamViewer)).Find<Button>("sbtnSend");
                 Connect(Main, Dev);
                 Assert.True(Ui.Pump(() => Send.Enabled));
                 Dev.Dispose();
@@ -62,8 +62,8 @@ namespace ZENVAREL.Tests
             using (var Main = Ui.StartProgram())
             {
                 var Vis = Main.AddVisualizer(Monitor);
-                var Viewer = Find<StreamViewer>(Vis, "txtData");
-                var Text = Find<ComboBox>(Vis, "cbSend");
+                var Viewer = Vis.Viewer();
+                var Text = Vis.Find<ComboBox>("cbSend");
                 Connect(Main, Dev);
                 Dev.Send("{MESSAGE|DATA|abc}");
                 Assert.True(Ui.Pump(() => Viewer.GetText().Contains("abc")));
@@ -75,7 +75,7 @@ namespace ZENVAREL.Tests
                 }
                 else
                 {
-                    Find<Button>(Vis, "sbtnSend").PerformClick();
+                    Ui.Click(Vis, "sbtnSend");
                 }
                 Assert.Equal("hi\r\n", Dev.Receive());
                 Assert.True(Ui.Pump(() => Viewer.GetText().Split('\n').Last() == "hi"), Viewer.GetText());
@@ -90,12 +90,12 @@ namespace ZENVAREL.Tests
             using (var Main = Ui.StartProgram())
             {
                 var Vis = Main.AddVisualizer(typeof(ccMessageStreamViewer));
-                var Viewer = Find<StreamViewer>(Vis, "txtData");
-                var Channels = Find<ccMultiChannelSelector>(Vis, "ccChannelSelector");
+                var Viewer = Vis.Viewer();
+                var Channels = Vis.Find<ccMultiChannelSelector>("ccChannelSelector");
                 Connect(Main, Dev);
                 Dev.Send("x{MESSAGE:a|DATA|one}y{MESSAGE|DATA|two}\n");
                 Assert.True(Ui.Pump(() => Viewer.GetText() == "one\r\ntwo" && Channels.DropDownItems.Count == 3));
-                Channels.DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "a").PerformClick();
+                Ui.Pick(Channels, "a");
                 Dev.Send("{MESSAGE|DATA|three}{MESSAGE:a|DATA|four}\n");
                 Assert.True(Ui.Pump(() => Viewer.GetText() == "one\r\ntwo\r\nfour"), Viewer.GetText());
                 Main.Close();
@@ -108,7 +108,7 @@ namespace ZENVAREL.Tests
             using (var Dev = new Device())
             using (var Main = Ui.StartProgram())
             {
-                var Grid = Find<DataGridView>(Main.AddVisualizer(typeof(ccRecordTable)), "dgvRecords");
+                var Grid = Main.AddVisualizer(typeof(ccRecordTable)).Find<DataGridView>("dgvRecords");
                 Func<string> Table = () => string.Join(";", Grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
                     .Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))));
                 Connect(Main, Dev);
@@ -130,11 +130,11 @@ namespace ZENVAREL.Tests
             using (var Main = Ui.StartProgram())
             {
                 var Log = Main.AddVisualizer(typeof(ccLogToFile));
-                var Enable = Find<ToolStripSplitButton>(Log, "tsbEnableLog");
+                var Enable = Log.Find<ToolStripSplitButton>("tsbEnableLog");
                 SetLogPath(Log, strFile);
-                Find<ToolStripSplitButton>(Log, "tsbInsertTimestamp").PerformButtonClick();
+                Ui.Click(Log, "tsbInsertTimestamp");
                 // the monitor gets the data after the log
-                var Viewer = Find<StreamViewer>(Main.AddVisualizer(typeof(ccRawTextStreamViewer)), "txtData");
+                var Viewer = Main.AddVisualizer(typeof(ccRawTextStreamViewer)).Viewer();
                 Connect(Main, Dev);
                 Dev.Send("before\n");
                 Assert.True(Ui.Pump(() => Viewer.GetText().Contains("before")));
@@ -156,7 +156,7 @@ namespace ZENVAREL.Tests
             using (var Main = Ui.StartProgram())
             {
                 var Writer = Main.AddVisualizer(typeof(ccFileWriter));
-                var Status = Find<ToolStripItem>(Main, "lblStatus");
+                var Status = Main.Item("lblStatus");
                 Connect(Main, Dev);
                 Dev.Send("{LOG|START}");
                 Assert.True(Ui.Pump(() => Status.Text.Contains("Enable 'Allow commands to control logging'")));
@@ -242,24 +242,10 @@ namespace ZENVAREL.Tests
             public void ProcessMessage(IDataContext Context, string strChannel, string strMessage, MessageDirection Direction) => Messages.Add((strChannel == "" ? "" : strChannel + ":") + strMessage);
         }
 
-        private static IEnumerable<Control> All(Control Parent) => Parent.Controls.Cast<Control>().SelectMany(x => All(x).Prepend(x));
-
-        // Mono's Items.Find(name, true) doesn't look into drop-downs.
-        private static IEnumerable<ToolStripItem> All(ToolStripItemCollection Items) => Items.Cast<ToolStripItem>().SelectMany(x => x is ToolStripDropDownItem d ? All(d.DropDownItems).Prepend(x) : new[] { x });
-
-        /// <summary>
-        /// A control, or an item of a tool strip, by name.
-        /// </summary>
-        private static T Find<T>(Control Parent, string strName) where T : class
-        {
-            return All(Parent).Where(x => x.Name == strName).OfType<T>()
-                .Concat(All(Parent).OfType<ToolStrip>().SelectMany(x => All(x.Items)).Where(x => x.Name == strName).OfType<T>()).First();
-        }
-
         private static void Connect(frmMain Main, Device Dev)
         {
-            Find<ToolStripComboBox>(Main, "cbPort").Text = Dev.Port;
-            Find<ToolStripMenuItem>(Main, "mnuConnect").PerformClick();
+            Main.Find<ToolStripComboBox>("cbPort").Text = Dev.Port;
+            Ui.Click(Main, "mnuConnect");
         }
 
         /// <summary>
@@ -269,11 +255,11 @@ namespace ZENVAREL.Tests
         {
             Ui.WhenShown<frmEditBaseFolder>(f =>
             {
-                Find<ccEditParameterizedPath>(f, "ccPath").Path = new ParameterizedPath(strFile);
+                f.Find<ccEditParameterizedPath>("ccPath").Path = new ParameterizedPath(strFile);
                 f.AllowSerialCommandsToControlLogging = f.AllowSerialCommandsToSetFilename = true;
-                Find<Button>(f, "bttnOK").PerformClick();
+                Ui.Click(f, "bttnOK");
             });
-            Find<Button>(Log, "bttnConfigureLogPath").PerformClick();
+            Ui.Click(Log, "bttnConfigureLogPath");
         }
     }
 }

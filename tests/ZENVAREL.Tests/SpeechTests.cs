@@ -9,7 +9,6 @@ using InterfacePanelCore;
 using Xunit;
 using ZENVAREL.Audio;
 using ZENVAREL.Components;
-using ZENVAREL.Controls;
 using ZENVAREL.Protocols;
 using ZENVAREL.Reporting;
 using ZENVAREL.Services;
@@ -39,12 +38,6 @@ namespace ZENVAREL.Tests
             public void Dispose() => Environment.SetEnvironmentVariable("PATH", m_strPath);
         }
 
-        private static T Find<T>(Control Parent, string strName) where T : Control => (T)Parent.Controls.Find(strName, true).Single();
-
-        // Mono's Items.Find ignores searchAllChildren.
-        private static void Click(frmMain Main, string strItem) =>
-            Main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Select(x => x.DropDownItems[strItem]).Single(x => x != null).PerformClick();
-
         private static object Field(object Owner, string strName) => Owner.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Owner);
 
         private static SoundPlayer Player => (SoundPlayer)Field(AppServices.GetService<IAudioLibraryCommands>(), "m_SoundPlayer");
@@ -72,15 +65,15 @@ namespace ZENVAREL.Tests
                 fnEdit(f);
                 (bOk ? f.AcceptButton : f.CancelButton).PerformClick();
             });
-            Click(Main, "mnuAudioClips");
+            Ui.Click(Main, "mnuAudioClips");
             return strShown;
         }
 
         private static void Remove(frmClipEditor Editor, string strName)
         {
-            var Clips = Find<ListBox>(Editor, "lbClips");
+            var Clips = Editor.Find<ListBox>("lbClips");
             Clips.SelectedIndex = Clips.FindStringExact(strName);
-            Find<Button>(Editor, "bttnRemove").PerformClick();
+            Ui.Click(Editor, "bttnRemove");
         }
 
         [Fact]
@@ -94,7 +87,7 @@ namespace ZENVAREL.Tests
                 var SpeakMessages = Viewer.tsbSpeechMenu.DropDownItems["tsbSpeakMessages"];
                 SpeakMessages.PerformClick();
                 Dev.Send("{MESSAGE|SPEAK|one}{MESSAGE|DATA|mark}");
-                Assert.True(Ui.Pump(() => Find<StreamViewer>(Viewer, "txtData").GetText().Contains("mark")));
+                Assert.True(Ui.Pump(() => Viewer.Viewer().GetText().Contains("mark")));
                 SpeakMessages.PerformClick();
                 Dev.Send("{MESSAGE|SPEAK|two}");
                 Assert.True(Ui.Pump(() => Speaker.Log.Contains(" two")));
@@ -132,17 +125,17 @@ namespace ZENVAREL.Tests
                     var Viewer = (ccSerialStreamViewerBase)Main.AddVisualizer(typeof(ccMessageStreamViewer));
                     Ui.WhenShown<frmSpeechSettings>(f =>
                     {
-                        Find<ComboBox>(f, "cbVoice").SelectedItem = "English_(America)";
-                        Find<TrackBar>(f, "tbRate").Value = 10;
-                        Find<TrackBar>(f, "tbVolume").Value = 50;
+                        f.Find<ComboBox>("cbVoice").SelectedItem = "English_(America)";
+                        f.Find<TrackBar>("tbRate").Value = 10;
+                        f.Find<TrackBar>("tbVolume").Value = 50;
                         f.AcceptButton.PerformClick();
                     });
-                    Click(Main, "mnuSpeechSettings");
+                    Ui.Click(Main, "mnuSpeechSettings");
                     Viewer.Speak("one");
                     Assert.True(Ui.Pump(() => Speaker.Log.Contains("-s 525 -a 50 -v gmw/en-US one")));
                     Ui.WhenShown<frmSpeechSettings>(f =>
                     {
-                        Find<TrackBar>(f, "tbVolume").Value = 20;
+                        f.Find<TrackBar>("tbVolume").Value = 20;
                         f.AcceptButton.PerformClick();
                     });
                     Viewer.tsbSpeechMenu.DropDownItems["tsbSettings"].PerformClick();
@@ -207,7 +200,7 @@ namespace ZENVAREL.Tests
                 Dev.Send("{AUDIO|STOP}");
                 Assert.True(Ui.Pump(() => (bool)Field(Player, "stopped")));
                 Dev.Send("{AUDIO|PLAY|siren}");
-                Assert.True(Ui.Pump(() => Main.Controls.OfType<StatusStrip>().Single().Items["lblStatus"].Text == "Audio clip 'siren' not found"));
+                Assert.True(Ui.Pump(() => Main.Item("lblStatus").Text == "Audio clip 'siren' not found"));
                 Main.Close();
             }
         }
@@ -223,11 +216,10 @@ namespace ZENVAREL.Tests
                 {
                     Ui.WhenShown<frmReporting>(f =>
                     {
-                        Find<CheckBox>(f, "chkEnableAudibleFeedback").Checked = bAudible;
+                        f.Find<CheckBox>("chkEnableAudibleFeedback").Checked = bAudible;
                         f.Close();
                     });
-                    Click(Main, "mnuConfigureReporting");
-                    Click(Main, "mnuGenerateReport");
+                    Ui.Click(Main, "mnuConfigureReporting", "mnuGenerateReport");
                     Assert.Equal(bAudible, Player.Stream != null);
                 }
                 Assert.True(Ui.Pump(() => Field(Player, "adata") != null));

@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,7 +8,6 @@ using System.Xml;
 using InterfacePanelCore;
 using Xunit;
 using ZENVAREL.Components;
-using ZENVAREL.Controls;
 using ZENVAREL.Documentation;
 using ZENVAREL.Policies;
 using ZENVAREL.Policy;
@@ -25,44 +23,11 @@ namespace ZENVAREL.Tests
     {
         private static readonly string s_strPolicyFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZENVAREL.policy.xml");
 
-        private static ToolStripItem Find(ToolStripItemCollection Items, string strName) => Items.Cast<ToolStripItem>()
-            .Select(x => x.Name == strName ? x : (x as ToolStripDropDownItem)?.DropDownItems is ToolStripItemCollection Sub ? Find(Sub, strName) : null).FirstOrDefault(x => x != null);
-
-        private static ToolStripItem Menu(frmMain Main, string strName) => Find(Main.MainMenuStrip.Items, strName);
-
-        private static string Status(frmMain Main, string strLabel = "lblStatus") => ((StatusStrip)Main.Controls.Find("ssMain", true)[0]).Items[strLabel].Text;
-
-        private static ToolStripItem Tool(Control Parent, string strName) => Parent.Controls.OfType<ToolStrip>().Select(x => Find(x.Items, strName))
-            .Concat(Parent.Controls.Cast<Control>().Select(x => Tool(x, strName))).FirstOrDefault(x => x != null);
-
-        private static void Pick(ToolStripItem DropDown, string strText) => ((ToolStripDropDownItem)DropDown).DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == strText).PerformClick();
-
-        private static StreamViewer Viewer(Control Visualizer) => (StreamViewer)Visualizer.Controls.Find("txtData", true)[0];
+        private static string Status(frmMain Main, string strLabel = "lblStatus") => Main.Item(strLabel).Text;
 
         private static void Policies(string strFile, string strPolicies) => File.WriteAllText(strFile, "<policies>" + strPolicies + "</policies>");
 
         private static ReportManager Reports => (ReportManager)AppServices.GetService<IReportingManager>();
-
-        // Runs the action with a fake xdg-open (or none) on PATH: what it was asked to open.
-        private static string Opened(Action fnAct, bool bInstalled = true)
-        {
-            string strFolder = Ui.TempFolder(), strOut = strFolder + "/url", strPath = Environment.GetEnvironmentVariable("PATH");
-            if (bInstalled)
-            {
-                File.WriteAllText(strFolder + "/xdg-open", $"#!/bin/sh\necho \"$1\" > {strOut}.tmp && mv {strOut}.tmp {strOut}\n");
-                Process.Start("chmod", "+x " + strFolder + "/xdg-open").WaitForExit();
-            }
-            Environment.SetEnvironmentVariable("PATH", bInstalled ? strFolder + ":" + strPath : strFolder);
-            try
-            {
-                fnAct();
-                return Ui.Pump(() => File.Exists(strOut), 1500) ? File.ReadAllText(strOut).Trim() : null;
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", strPath);
-            }
-        }
 
         [Fact]
         public void SavedProjectOpensFromTheCommandLineAndNewClearsIt()
@@ -79,7 +44,7 @@ namespace ZENVAREL.Tests
             {
                 Assert.Equal(new[] { typeof(ccRawTextStreamViewer), typeof(ccRecordTable) }, Main.Visualizers.Select(x => x.GetType()));
                 Assert.Equal(new[] { "Mine", "Record Table" }, Main.Visualizers.Select(x => x.Parent.Text));
-                Menu(Main, "mnuNew").PerformClick();
+                Ui.Click(Main, "mnuNew");
                 Assert.Empty(Main.Visualizers);
                 Assert.Null(Main.Project.FilePath);
                 Main.Close();
@@ -95,7 +60,7 @@ namespace ZENVAREL.Tests
                 Main.Source.Open(Dev.Port, 9600);
                 var Manager = Reports;
                 Manager.ScheduledReportsEnabled = true;
-                Menu(Main, "mnuExit").PerformClick();
+                Ui.Click(Main, "mnuExit");
                 Assert.True(Main.IsDisposed);
                 Assert.False(Main.Source.IsConnected);
                 Assert.False(Manager.ScheduledReportsEnabled);
@@ -108,14 +73,14 @@ namespace ZENVAREL.Tests
             using (var Dev = new Device())
             using (var Main = Ui.StartProgram())
             {
-                Menu(Main, "cbPort").Text = "/nonexistent/port";
-                Menu(Main, "mnuConnect").PerformClick();
+                Main.Item("cbPort").Text = "/nonexistent/port";
+                Ui.Click(Main, "mnuConnect");
                 Assert.Contains("/nonexistent/port", Status(Main));
-                Menu(Main, "cbPort").Text = Dev.Port;
-                Menu(Main, "cbBaud").Text = "19200";
-                Menu(Main, "mnuConnect").PerformClick();
+                Main.Item("cbPort").Text = Dev.Port;
+                Main.Item("cbBaud").Text = "19200";
+                Ui.Click(Main, "mnuConnect");
                 Assert.Equal("Connected to " + Dev.Port + " at 19200", Status(Main, "lblConnection"));
-                Menu(Main, "mnuDisconnect").PerformClick();
+                Ui.Click(Main, "mnuDisconnect");
                 Assert.Equal("Not connected", Status(Main, "lblConnection"));
                 Main.Close();
             }
@@ -127,25 +92,25 @@ namespace ZENVAREL.Tests
             using (var Dev = new Device())
             using (var Main = Ui.StartProgram())
             {
-                var Add = (ToolStripMenuItem)Menu(Main, "mnuAddVisualizer");
+                var Add = Main.Find<ToolStripMenuItem>("mnuAddVisualizer");
                 var astrNames = Add.DropDownItems.Cast<ToolStripItem>().Select(x => x.Text).ToList();
-                astrNames.ForEach(x => Pick(Add, x));
-                Pick(Add, "Record Table");
+                astrNames.ForEach(x => Ui.Pick(Add, x));
+                Ui.Pick(Add, "Record Table");
                 Assert.Equal(astrNames.OrderBy(x => x), Main.Visualizers.Select(x => x.Parent.Text).OrderBy(x => x));
 
                 var Table = Main.Visualizers.OfType<ccRecordTable>().Single();
                 Assert.Contains(Table, Reports.Providers);
-                Menu(Main, "mnuCloseVisualizer").PerformClick();
+                Ui.Click(Main, "mnuCloseVisualizer");
                 Assert.Null(Table.Site);
                 Assert.DoesNotContain(Table, Reports.Providers);
 
                 Main.Source.Open(Dev.Port, 9600);
                 var Monitor = Main.Visualizers.OfType<ccRawTextStreamViewer>().Single();
-                Pick(Add, "Monitor");
-                var Closed = Viewer(Main.Visualizers.Last());
-                Menu(Main, "mnuCloseVisualizer").PerformClick();
+                Ui.Pick(Add, "Monitor");
+                var Closed = Main.Visualizers.Last().Viewer();
+                Ui.Click(Main, "mnuCloseVisualizer");
                 Dev.Send("after\n");
-                Assert.True(Ui.Pump(() => Viewer(Monitor).GetText().Contains("after")));
+                Assert.True(Ui.Pump(() => Monitor.Viewer().GetText().Contains("after")));
                 Assert.DoesNotContain("after", Closed.GetText());
                 Main.Close();
             }
@@ -159,14 +124,14 @@ namespace ZENVAREL.Tests
             {
                 Main.AddVisualizer(typeof(ccRecordTable));
                 Reports.ReportToFolderSettings.Destination = new ParameterizedPath(ParameterizedPath.SpecialFolder.Absolute, strFolder, "");
-                Menu(Main, "mnuGenerateReport").PerformClick();
+                Ui.Click(Main, "mnuGenerateReport");
                 Assert.True(File.Exists(Path.Combine(strFolder, "Record table 1.html")));
 
-                var Scheduled = (ToolStripMenuItem)Menu(Main, "mnuScheduledReports");
+                var Scheduled = Main.Find<ToolStripMenuItem>("mnuScheduledReports");
                 Scheduled.PerformClick();
                 Assert.True(Scheduled.Checked && Reports.ScheduledReportsEnabled);
                 Main.SaveProject(strProject);
-                Menu(Main, "mnuNew").PerformClick();
+                Ui.Click(Main, "mnuNew");
                 Assert.False(Scheduled.Checked || Reports.ScheduledReportsEnabled);
                 Main.OpenProject(strProject);
                 Assert.True(Scheduled.Checked && Reports.ScheduledReportsEnabled);
@@ -191,23 +156,23 @@ namespace ZENVAREL.Tests
                     {
                         var Visualizer = Main.AddVisualizer(Monitor);
                         Application.DoEvents();
-                        Assert.False(Visualizer.Controls.Find("tlpSend", true)[0].Visible);
-                        Assert.False(Tool(Visualizer, "tsbClear").Available);
-                        Assert.True(Tool(Visualizer, "tsbCopy").Available);
+                        Assert.False(Visualizer.Find<Control>("tlpSend").Visible);
+                        Assert.False(Visualizer.Item("tsbClear").Available);
+                        Assert.True(Visualizer.Item("tsbCopy").Available);
                     }
                     var Table = Main.AddVisualizer(typeof(ccRecordTable));
-                    Assert.False(Tool(Table, "tsbEditColumns").Available);
-                    Assert.True(Tool(Table, "tsbCopy").Available);
+                    Assert.False(Table.Item("tsbEditColumns").Available);
+                    Assert.True(Table.Item("tsbCopy").Available);
                     Main.OpenProject(strProject);
-                    Assert.False(Tool(Main.Visualizers.Single(), "tsbCopy").Available);
+                    Assert.False(Main.Visualizers.Single().Item("tsbCopy").Available);
 
                     string[] astrPages = null;
                     Ui.WhenShown<frmReporting>(f =>
                     {
-                        astrPages = ((TabControl)f.Controls.Find("tcContent", true)[0]).TabPages.Cast<TabPage>().Select(x => x.Name).ToArray();
+                        astrPages = f.Find<TabControl>("tcContent").TabPages.Cast<TabPage>().Select(x => x.Name).ToArray();
                         f.Close();
                     });
-                    Menu(Main, "mnuConfigureReporting").PerformClick();
+                    Ui.Click(Main, "mnuConfigureReporting");
                     Assert.Equal(new[] { "tpContent" }, astrPages);
                     Main.Close();
                 }
@@ -241,8 +206,8 @@ namespace ZENVAREL.Tests
             using (var Main = Ui.StartProgram())
             {
                 var Monitor = Main.AddVisualizer(typeof(ccRawTextStreamViewer));
-                Assert.Equal("https://www.product.example/documentation/monitoring-data/", Opened(() => Tool(Monitor, "tsbHelp").PerformClick()));
-                Assert.Null(Opened(() => Tool(Monitor, "tsbHelp").PerformClick(), false));
+                Assert.Equal("https://www.product.example/documentation/monitoring-data/", Ui.Opened(() => Ui.Click(Monitor, "tsbHelp")));
+                Assert.Null(Ui.Opened(() => Ui.Click(Monitor, "tsbHelp"), false));
                 Assert.NotEmpty(Status(Main));
                 Main.Close();
             }
@@ -260,7 +225,7 @@ namespace ZENVAREL.Tests
                 Assert.Equal(new Uri(strAddress + "reporting/#configurereporting"), new DocProvider().GetUri("Reporting", "ConfigureReporting"));
                 Setting.Value = "";
                 Assert.Null(new DocProvider().GetUri("Reporting", "ConfigureReporting"));
-                Assert.Null(Opened(() => new DocProvider().ShowHelp("Reporting", "ConfigureReporting", null)));
+                Assert.Null(Ui.Opened(() => new DocProvider().ShowHelp("Reporting", "ConfigureReporting", null)));
             }
             finally
             {
@@ -276,17 +241,17 @@ namespace ZENVAREL.Tests
             {
                 var Witness = Main.AddVisualizer(typeof(ccRawTextStreamViewer));
                 var Monitor = Main.AddVisualizer(typeof(ccRawTextStreamViewer));
-                var Send = Monitor.Controls.Find("sbtnSend", true)[0];
+                var Send = Monitor.Find<Control>("sbtnSend");
                 Main.Source.Open(Dev.Port, 9600);
-                Pick(Tool(Monitor, "tsbSources"), "None");
+                Ui.Pick(Monitor.Item("tsbSources"), "None");
                 Assert.False(Send.Enabled);
                 Dev.Send("a\n");
-                Assert.True(Ui.Pump(() => Viewer(Witness).GetText().Contains("a")));
-                Pick(Tool(Monitor, "tsbSources"), "Serial port");
+                Assert.True(Ui.Pump(() => Witness.Viewer().GetText().Contains("a")));
+                Ui.Pick(Monitor.Item("tsbSources"), "Serial port");
                 Assert.True(Send.Enabled);
                 Dev.Send("b\n");
-                Assert.True(Ui.Pump(() => Viewer(Monitor).GetText().Contains("b")));
-                Assert.DoesNotContain("a", Viewer(Monitor).GetText());
+                Assert.True(Ui.Pump(() => Monitor.Viewer().GetText().Contains("b")));
+                Assert.DoesNotContain("a", Monitor.Viewer().GetText());
                 Main.Close();
             }
         }
