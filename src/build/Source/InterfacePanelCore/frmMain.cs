@@ -195,14 +195,9 @@ namespace InterfacePanelCore
         #endregion
 
         #region Visualizers
-        private static IEnumerable<Type> VisualizerTypes
-        {
-            get
-            {
-                return typeof(ccSerialVisualizer).Assembly.GetTypes()
-                    .Where(x => typeof(ccSerialVisualizer).IsAssignableFrom(x) && !x.IsAbstract && x.GetCustomAttribute<VisualizerAttribute>() != null);
-            }
-        }
+        private static readonly Type[] VisualizerTypes = typeof(ccSerialVisualizer).Assembly.GetTypes()
+            .Where(x => typeof(ccSerialVisualizer).IsAssignableFrom(x) && !x.IsAbstract && x.GetCustomAttribute<VisualizerAttribute>() != null)
+            .ToArray();
 
         internal ccSerialVisualizer AddVisualizer(Type VisualizerType)
         {
