@@ -190,6 +190,21 @@ namespace ZENVAREL.Tests
         }
 
         [Fact]
+        public void OpenRefusesAnXmlFileThatIsNotAProject()
+        {
+            string strOther = Path.Combine(Ui.TempFolder(), "other.xml");
+            File.WriteAllText(strOther, "<shopping><item>milk</item></shopping>");
+            using (var Main = Ui.StartProgram())
+            {
+                Main.AddVisualizer(typeof(ccRecordTable));
+                Main.OpenProject(strOther);
+                Assert.NotEmpty(Main.Item("lblStatus").Text);
+                Assert.Equal(("ZENVAREL - Untitled", 1), (Main.Text, Main.Visualizers.Count()));
+                Main.Close();
+            }
+        }
+
+        [Fact]
         public void CatalogReplacesEntriesByInstanceIdElseByNameAndRemovesOthers()
         {
             var Cat = new ProjectFile().Package.GetCatalog(new ContainerPath("c"));

@@ -117,6 +117,20 @@ namespace ZENVAREL.Tests
         }
 
         [Fact]
+        public void ClosingTheVisualizerThatHoldsTheFocusKeepsTheProgramRunning()
+        {
+            using (var Main = Ui.StartProgram())
+            {
+                var Monitor = Main.AddVisualizer(typeof(ccRawTextStreamViewer));
+                Application.DoEvents();
+                Assert.True(Monitor.Find<Control>("txtView").Focus());
+                Ui.Click(Main, "mnuCloseVisualizer");
+                Assert.Empty(Main.Visualizers);
+                Main.Close();
+            }
+        }
+
+        [Fact]
         public void ReportingMenuGeneratesAndKeepsScheduledReportsInStep()
         {
             string strFolder = Ui.TempFolder(), strProject = Path.Combine(strFolder, "p.zvp");
@@ -126,6 +140,7 @@ namespace ZENVAREL.Tests
                 Reports.ReportToFolderSettings.Destination = new ParameterizedPath(ParameterizedPath.SpecialFolder.Absolute, strFolder, "");
                 Ui.Click(Main, "mnuGenerateReport");
                 Assert.True(File.Exists(Path.Combine(strFolder, "Record table 1.html")));
+                Assert.Equal("ZENVAREL - Untitled*", Main.Text); // the next sequence number is to be saved
 
                 var Scheduled = Main.Find<ToolStripMenuItem>("mnuScheduledReports");
                 Scheduled.PerformClick();
@@ -140,6 +155,18 @@ namespace ZENVAREL.Tests
         }
 
         [Fact]
+        public void ReportToAnEmptyFolderShowsTheErrorAndTheProgramGoesOn()
+        {
+            using (var Main = Ui.StartProgram())
+            {
+                Reports.ReportToFolderSettings.Destination = new ParameterizedPath(ParameterizedPath.SpecialFolder.Absolute, "", "");
+                Ui.Click(Main, "mnuGenerateReport");
+                Assert.NotEmpty(Status(Main));
+                Main.Close();
+            }
+        }
+
+        [Fact]
         public void PolicyFileHidesWhatItsPoliciesName()
         {
             string strProject = Path.Combine(Ui.TempFolder(), "p.zvp");
@@ -147,7 +174,8 @@ namespace ZENVAREL.Tests
             Policies(s_strPolicyFile, "<TextStreamPolicyData><HideSendControls>true</HideSendControls><HideClearButton>true</HideClearButton></TextStreamPolicyData>"
                 + "<RecordTablePolicyData><HideEditColumnsButton>true</HideEditColumnsButton></RecordTablePolicyData>"
                 + "<RecordTablePolicyData instance-id=\"rt1\"><HideCopyDataButton>true</HideCopyDataButton></RecordTablePolicyData>"
-                + "<ReportingConfigurationPolicy><HideReportingDestinationConfigurationPage>true</HideReportingDestinationConfigurationPage></ReportingConfigurationPolicy>");
+                + "<ReportingConfigurationPolicy><HideReportingDestinationConfigurationPage>true</HideReportingDestinationConfigurationPage></ReportingConfigurationPolicy>"
+                + "<SerialVisualizerPolicyData><HideSourceSelector>true</HideSourceSelector></SerialVisualizerPolicyData>");
             try
             {
                 using (var Main = Ui.StartProgram())
@@ -159,6 +187,9 @@ namespace ZENVAREL.Tests
                         Assert.False(Visualizer.Find<Control>("tlpSend").Visible);
                         Assert.False(Visualizer.Item("tsbClear").Available);
                         Assert.True(Visualizer.Item("tsbCopy").Available);
+                        Assert.False(Visualizer.Item("tsbSources").Available);
+                        // a policy only hides: the Monitor keeps its channel selector hidden
+                        Assert.Equal(Monitor == typeof(ccMessageStreamViewer), Visualizer.Item("ccChannelSelector").Available);
                     }
                     var Table = Main.AddVisualizer(typeof(ccRecordTable));
                     Assert.False(Table.Item("tsbEditColumns").Available);

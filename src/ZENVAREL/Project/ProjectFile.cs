@@ -27,6 +27,10 @@ namespace ZENVAREL.Project
         {
             var xdProject = new XmlDocument();
             xdProject.Load(strPath);
+            if (xdProject.DocumentElement.Name != "zenvarel-project")
+            {
+                throw new XmlException(Path.GetFileName(strPath) + " is not a ZENVAREL project");
+            }
 
             var Project = new ProjectFile();
             Project.FilePath = Path.GetFullPath(strPath);

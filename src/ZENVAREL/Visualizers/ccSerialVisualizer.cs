@@ -238,11 +238,11 @@ namespace ZENVAREL.Visualizers
                 SourceSelector.Available = !Policy.HideSourceSelector;
                 if (ChannelSelector != null)
                 {
-                    ChannelSelector.Available = !Policy.HideChannelSelector;
+                    ChannelSelector.Available &= !Policy.HideChannelSelector;
                 }
                 if (OtherChannelSelector != null)
                 {
-                    OtherChannelSelector.Available = !Policy.HideChannelSelector;
+                    OtherChannelSelector.Available &= !Policy.HideChannelSelector;
                 }
             }
         }

@@ -60,6 +60,7 @@ namespace InterfacePanelCore
 
             m_ReportManager = new ReportManager(m_AudioLibrary);
             m_ReportManager.ScheduledReportsEnabledChanged += (s, e) => mnuScheduledReports.Checked = m_ReportManager.ScheduledReportsEnabled;
+            m_ReportManager.ReportGenerated += (s, e) => m_Project.MarkDirty();
             m_Components.Add(m_AudioLibrary);
             m_Components.Add(m_ReportManager);
             m_Components.Add(m_Speech);
@@ -219,6 +220,10 @@ namespace InterfacePanelCore
 
         internal void CloseVisualizer(ccSerialVisualizer Visualizer)
         {
+            if (Visualizer.ContainsFocus)
+            {
+                tcVisualizers.Focus();
+            }
             m_Components.Remove(Visualizer);
             tcVisualizers.TabPages.Remove((TabPage)Visualizer.Parent);
             Visualizer.Parent.Dispose();
@@ -348,7 +353,7 @@ namespace InterfacePanelCore
             {
                 m_ReportManager.GenerateReports();
             }
-            catch (Exception x) when (x is IOException || x is UnauthorizedAccessException)
+            catch (Exception x) when (x is IOException || x is UnauthorizedAccessException || x is ArgumentException)
             {
                 ShowError(x.Message);
             }
