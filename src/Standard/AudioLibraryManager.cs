@@ -136,6 +136,7 @@ namespace ZENVAREL.Components
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
+                this.m_SoundPlayer.Dispose();
             }
 
             base.Dispose(disposing);

@@ -382,35 +382,35 @@ namespace ZENVAREL.Visualizers
     private void tsbTimeResolutionMinutes_Click(object sender, EventArgs e)
     {
       CheckResolution(TimeResolution.Minutes);
-      UpdateTimestampFormat();
+      UpdateTimestamp();
     }
 
     //--------------------------------------------------------------------------
     private void tsbTimeResolutionSeconds_Click(object sender, EventArgs e)
     {
       CheckResolution(TimeResolution.Seconds);
-      UpdateTimestampFormat();
+      UpdateTimestamp();
     }
 
     //--------------------------------------------------------------------------
     private void tsbTimeResolution100ms_Click(object sender, EventArgs e)
     {
       CheckResolution(TimeResolution.TenthsOfSeconds);
-      UpdateTimestampFormat();
+      UpdateTimestamp();
     }
 
     //--------------------------------------------------------------------------
     private void tsbTimeResolution10ms_Click(object sender, EventArgs e)
     {
       CheckResolution(TimeResolution.HundredthsOfSeconds);
-      UpdateTimestampFormat();
+      UpdateTimestamp();
     }
 
     //--------------------------------------------------------------------------
     private void tsbTimeResolution1ms_Click(object sender, EventArgs e)
     {
       CheckResolution(TimeResolution.ThousandthsOfSeconds);
-      UpdateTimestampFormat();
+      UpdateTimestamp();
     }
 
     //--------------------------------------------------------------------------
@@ -504,7 +504,7 @@ namespace ZENVAREL.Visualizers
     //--------------------------------------------------------------------------
 		private void mnuAllowCommandSetFilename_Click(object sender, EventArgs e)
 		{
-			m_bAllowCommandsToControlLogging = !m_bAllowCommandsToControlLogging;
+			m_bAllowCommandsToSetLogFilename = !m_bAllowCommandsToSetLogFilename;
 		}
 
     //--------------------------------------------------------------------------

@@ -102,6 +102,8 @@ namespace ZENVAREL.Tests
                 Assert.Equal(Picture.Size, Picture.Image.Size);
                 Assert.True(Ui.Pump(() => ScreenPixel(Picture, new Point(Picture.Width / 2, Picture.Height / 2)) == Color.FromArgb(128, 0, 128)
                     && ScreenPixel(Picture, new Point(Picture.Width * 3 / 4, Picture.Height / 4)) != Color.FromArgb(255, 255, 0)));
+                Dev.Send("{MAP|CLEAR}");
+                Assert.True(Ui.Pump(() => Picture.Image == null)); // no marker left: no map
             });
         }
 

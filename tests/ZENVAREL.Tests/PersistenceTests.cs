@@ -46,8 +46,9 @@ namespace ZENVAREL.Tests
             SaveAndOpen(Main =>
             {
                 var Monitor = Main.AddVisualizer(typeof(ccRawTextStreamViewer));
-                Ui.Click(Monitor, "tsbShowLineTime");
+                Ui.Click(Monitor, "tsbShowLineTime", "tsbWordWrap");
                 Ui.Click(Monitor, "mnuAddCarriageReturn");
+                Main.Project.TryFindOrCreateDataStore<SerialMonitorData>().WordWrapDefault = false; // as another monitor leaves it
                 ((ccMessageStreamViewer)Main.AddVisualizer(typeof(ccMessageStreamViewer))).SelectedChannels.Select(new[] { "gps" });
                 Ui.Click(Main.AddVisualizer(typeof(ccLogToFile)), "tsbIncludeDate");
                 Ui.WhenShown<frmEditBaseFolder>(f =>
@@ -67,6 +68,7 @@ namespace ZENVAREL.Tests
             }, (Main, strPath) =>
             {
                 Assert.Equal("Harbour", Main.Visualizers.ElementAt(4).Parent.Text);
+                Assert.True(Main.Visualizers.First().Find<TextBox>("txtView").WordWrap);
                 string strAgain = Path.Combine(Ui.TempFolder(), "again.zvp");
                 Main.SaveProject(strAgain);
                 // the record table sizes its columns to their content

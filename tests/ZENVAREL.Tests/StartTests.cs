@@ -162,6 +162,14 @@ namespace ZENVAREL.Tests
                 Reports.ReportToFolderSettings.Destination = new ParameterizedPath(ParameterizedPath.SpecialFolder.Absolute, "", "");
                 Ui.Click(Main, "mnuGenerateReport");
                 Assert.NotEmpty(Status(Main));
+
+                // a scheduled report that fails, on the timer's tick (called here: the DispatcherTimer doesn't tick under Mono)
+                Main.AddVisualizer(typeof(ccRecordTable));
+                Reports.ReportToFolderSettings.Schedule = TimeSpan.Zero;
+                Reports.ScheduledReportsEnabled = true;
+                Main.Item("lblStatus").Text = "";
+                typeof(ReportManager).GetMethod("tmrGenerateReports_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Reports, new object[] { null, EventArgs.Empty });
+                Assert.True(Ui.Pump(() => Status(Main) != ""));
                 Main.Close();
             }
         }

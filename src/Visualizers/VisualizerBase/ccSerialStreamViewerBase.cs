@@ -200,13 +200,14 @@ namespace ZENVAREL.Visualizers
             if (m_SharedData != null)
             {
                 txtData.WordWrap = m_SharedData.WordWrapDefault;
-                tsbShowLineTime.Checked = m_SharedData.IncludeTimeDefault;
-                tsbShowLineDate.Checked = m_SharedData.IncludeDateDefault;
+                txtData.ShowLineTime = m_SharedData.IncludeTimeDefault;
+                txtData.ShowLineDate = m_SharedData.IncludeDateDefault;
                 CheckResolution(m_SharedData.TimeResolutionDefault);
 
                 AutoCompleteSend = m_SharedData.AutoCompleteDefault;
                 m_bAddCarriageReturn = m_SharedData.SendCRDefault;
                 m_bAddLineFeed = m_SharedData.SendLFDefault;
+                m_bClearOnSend = m_SharedData.ClearOnSend;
 
                 PopulateMessageHistory();
             }
@@ -327,7 +328,7 @@ namespace ZENVAREL.Visualizers
         {
             XmlNode xnValue = xnSavedState.SelectSingleNode("WordWrap/text()");
             if (xnValue != null)
-                tsbWordWrap.Checked = XmlConvert.ToBoolean(xnValue.Value);
+                txtData.WordWrap = tsbWordWrap.Checked = XmlConvert.ToBoolean(xnValue.Value);
 
             xnValue = xnSavedState.SelectSingleNode("AutoScroll/text()");
             if (xnValue != null)

@@ -42,7 +42,7 @@ namespace ZENVAREL.Shell
         {
             try
             {
-                Process.Start(new ProcessStartInfo("xdg-open", "\"" + strItem + "\"") { UseShellExecute = false });
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + strItem + "\"") { UseShellExecute = false }).Dispose();
             }
             catch (Win32Exception x)
             {

@@ -62,6 +62,7 @@ namespace ZENVAREL.Visualizers
             {
                 NewSource.DataDestinations.Register<IMessageStream>(this);
                 NewSource.DataDestinations.Register<ILogFile>(this);
+                NewSource.DataDestinations.Register<ITypedDataStream>(this);
 
                 ccChannelSelector.ActiveChannelTracker = NewSource.Services.GetService<IChannelTracker>();
             }

@@ -126,6 +126,7 @@ namespace ZENVAREL.Visualizers
 				if (m_LogOutput == null)
 				{
 					m_LogOutput = new BufferedStream (new FileStream (strPath, FileMode.Append, FileAccess.Write, FileShare.Read));
+					m_bInsertTime = true;
 				}
 			}
 		}

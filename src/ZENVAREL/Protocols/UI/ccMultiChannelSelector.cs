@@ -69,9 +69,9 @@ namespace ZENVAREL.Protocols.UI
 
         private void Tracker_ChannelsChanged(object sender, EventArgs e)
         {
-            ToolStrip Strip = Owner;
-            if (Strip != null && Strip.IsHandleCreated)
-                Strip.BeginInvoke((Action)UpdateItems);
+            Control Target = Owner?.TopLevelControl ?? Owner; // a strip in a tab not yet shown has no handle; its window has
+            if (Target != null && Target.IsHandleCreated)
+                Target.BeginInvoke((Action)UpdateItems);
             else
                 UpdateItems();
         }

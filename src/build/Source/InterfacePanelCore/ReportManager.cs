@@ -150,7 +150,14 @@ namespace ZENVAREL.Components
         {
             if (HasReportsToGenerate())
             {
-                GenerateReports();
+                try
+                {
+                    GenerateReports();
+                }
+                catch (Exception x) when (x is System.IO.IOException || x is UnauthorizedAccessException || x is ArgumentException || x is InvalidOperationException)
+                {
+                    Site?.Optionally<Controls.IErrorReporter>(er => er.ShowError(x.Message));
+                }
             }
         }
 

@@ -83,7 +83,7 @@ namespace ZENVAREL.Visualizers
 
         private void UpdateMap()
         {
-            if (pbMapping != null && m_LocationList.Count > 0)
+            if (pbMapping != null)
             {
                 string[] PinColours = new string[]
                 {
@@ -131,6 +131,11 @@ namespace ZENVAREL.Visualizers
                     m_dtLastMapUpdate = DateTime.UtcNow;
                     m_bMapDirty = false;
                 }
+                else
+                {
+                    pbMapping.Image = null;
+                    m_bMapDirty = false;
+                }
             }
         }
 
@@ -139,7 +144,9 @@ namespace ZENVAREL.Visualizers
             // Mono does not paint a 24 bit image that covers the whole picture box: show a 32 bit copy.
             if (e.Error == null && !e.Cancelled)
             {
-                pbMapping.Image = new Bitmap(pbMapping.Image);
+                Image Loaded = pbMapping.Image;
+                pbMapping.Image = new Bitmap(Loaded);
+                Loaded.Dispose();
             }
         }
 

@@ -498,6 +498,10 @@ namespace ZENVAREL.Visualizers
 
         private void tsbDeleteSelected_Click(object sender, EventArgs e)
         {
+            if (dgvRecords.NewRowIndex >= 0)
+            {
+                dgvRecords.Rows[dgvRecords.NewRowIndex].Selected = false;
+            }
             while (dgvRecords.SelectedRows.Count > 0)
             {
                 dgvRecords.Rows.Remove(dgvRecords.SelectedRows[0]);
