@@ -29,15 +29,15 @@ namespace ZENVAREL.Components
 
         public void EditClips()
         {
-            using (var writer = new frmClipEditor(this.m_Clips))
+            using (var frmEditor = new frmClipEditor(this.m_Clips))
             {
-                if (writer.ShowDialog() != DialogResult.OK)
+                if (frmEditor.ShowDialog() != DialogResult.OK)
                 {
                     return;
                 }
 
                 this.m_Clips.Clear();
-                foreach (var c in writer.Clips)
+                foreach (var c in frmEditor.Clips)
                 {
                     this.m_Clips.Add(c);
                 }
@@ -87,19 +87,12 @@ namespace ZENVAREL.Components
             var cat = GetStoreCatalog(pkg);
             foreach (var entry in cat.Entries)
             {
-                var strCreationId = entry.CreationId;
-                var strInstanceId = entry.InstanceId;
-                var strName = entry.Name;
-                var store = cat.GetStoreContainer(entry);
-
-                if (!Guid.TryParse(strInstanceId, out var id) || !string.Equals(strCreationId, ClipCreationId, StringComparison.Ordinal))
+                if (!Guid.TryParse(entry.InstanceId, out var id) || !string.Equals(entry.CreationId, ClipCreationId, StringComparison.Ordinal))
                 {
                     continue;
                 }
 
-                var rd = new StoreReader(store);
-                var clip = new AudioClip(id, strName, rd);
-                this.m_Clips.Add(clip);
+                this.m_Clips.Add(new AudioClip(id, entry.Name, new StoreReader(cat.GetStoreContainer(entry))));
             }
         }
 
@@ -116,8 +109,7 @@ namespace ZENVAREL.Components
             {
                 var strInstanceId = ac.InstanceId.ToString();
                 lstIdsToRemove.Add(strInstanceId);
-                var ce = new CatalogEntry(strInstanceId, ClipCreationId, ac.Name);
-                cat.AddOrUpdate(ce, PersistentScope.Settings, sw => ac.Save(sw));
+                cat.AddOrUpdate(new CatalogEntry(strInstanceId, ClipCreationId, ac.Name), PersistentScope.Settings, sw => ac.Save(sw));
             }
 
             cat.RemoveIfNotPresent(lstIdsToRemove);
@@ -125,8 +117,7 @@ namespace ZENVAREL.Components
 
         private static Catalog GetStoreCatalog(ProjectPackage pkg)
         {
-            var cp = new ContainerPath("audio-clip-store");
-            return pkg.GetCatalog(cp);
+            return pkg.GetCatalog(new ContainerPath("audio-clip-store"));
         }
 
         #endregion

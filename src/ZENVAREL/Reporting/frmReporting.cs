@@ -38,14 +38,14 @@ namespace ZENVAREL.Reporting
             HelpButton = hasHelp;
 
             // Add all of the sources registered with this report manager.
-            foreach (IReportProvider m in ReportManager.Providers)
+            foreach (IReportProvider Provider in ReportManager.Providers)
             {
-                ReportingSourceItem i = new ReportingSourceItem(m.ContentName, m);
-                if (i.Source != null)
-                    i.Checked = i.Source.ReportEnabled;
+                ReportingSourceItem Item = new ReportingSourceItem(Provider.ContentName, Provider);
+                if (Item.Source != null)
+                    Item.Checked = Item.Source.ReportEnabled;
                 else
-                    i.ForeColor = Color.Gray;
-                lvVisualizers.Items.Add(i);
+                    Item.ForeColor = Color.Gray;
+                lvVisualizers.Items.Add(Item);
             }
 
             chkEnableAudibleFeedback.Checked = ReportManager.EnableAudibleFeedback;
@@ -73,16 +73,16 @@ namespace ZENVAREL.Reporting
 
         private void lvVisualizers_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            ReportingSourceItem i = lvVisualizers.Items[e.Index] as ReportingSourceItem;
-            if (i == null || i.Source == null)
+            ReportingSourceItem Item = lvVisualizers.Items[e.Index] as ReportingSourceItem;
+            if (Item == null || Item.Source == null)
                 e.NewValue = CheckState.Unchecked;
         }
 
         private void lvVisualizers_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
-            ReportingSourceItem i = e.Item as ReportingSourceItem;
-            if (i != null && i.Source != null)
-                i.Source.ReportEnabled = i.Checked;
+            ReportingSourceItem Item = e.Item as ReportingSourceItem;
+            if (Item != null && Item.Source != null)
+                Item.Source.ReportEnabled = Item.Checked;
         }
 
         private void lvVisualizers_SelectedIndexChanged(object sender, EventArgs e)

@@ -77,11 +77,10 @@ namespace ZENVAREL.Visualizers
 						{
 							if (m_bInsertTime)
 							{
-								var strTimestamp = GetTimestamp ();
-								var abyTwo = Encoding.ASCII.GetBytes (strTimestamp);
-								m_LogOutput.Write (abyTwo, 0, abyTwo.Length);
+								var abyTimestamp = Encoding.ASCII.GetBytes (GetTimestamp ());
+								m_LogOutput.Write (abyTimestamp, 0, abyTimestamp.Length);
 								m_bInsertTime = false;
-								nCount += abyTwo.Length;
+								nCount += abyTimestamp.Length;
 							}
 							m_LogOutput.WriteByte (by);
 							m_bInsertTime = (by == 10);

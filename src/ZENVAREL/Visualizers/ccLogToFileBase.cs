@@ -44,7 +44,7 @@ namespace ZENVAREL.Visualizers
 
     private string								m_strLogFileName;
     private DateTime							m_dtLastFlush = DateTime.MinValue;
-    private const int							m_tsFlushInterval = 10;
+    private const int							c_nFlushIntervalSeconds = 10;
 
     //--------------------------------------------------------------------------
     public ccLogToFileBase()
@@ -324,7 +324,7 @@ namespace ZENVAREL.Visualizers
 
       DateTime dtNow = DateTime.UtcNow;
       TimeSpan tsElapsed = dtNow - m_dtLastFlush;
-      if (tsElapsed.TotalSeconds > m_tsFlushInterval)
+      if (tsElapsed.TotalSeconds > c_nFlushIntervalSeconds)
       {
         // almost every windows editor does periodic flushing to minimize data loss in
         // case of a crash.
@@ -628,8 +628,7 @@ namespace ZENVAREL.Visualizers
     {
       lock (m_oTimeStampLock)
       {
-        DateTime dtNow = DateTime.Now;
-        return dtNow.ToString(m_strTimeStampFormat);
+        return DateTime.Now.ToString(m_strTimeStampFormat);
       }
     }
 

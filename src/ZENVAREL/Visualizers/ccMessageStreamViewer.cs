@@ -97,8 +97,8 @@ namespace ZENVAREL.Visualizers
 
                 try
                 {
-                    string sTemp = Encoding.ASCII.GetString(Message.GetBlockIterator().SelectMany(x => x).ToArray());
-                    txtData.AppendLine(sTemp, DataDirection.Outgoing);
+                    string strSent = Encoding.ASCII.GetString(Message.GetBlockIterator().SelectMany(x => x).ToArray());
+                    txtData.AppendLine(strSent, DataDirection.Outgoing);
                 }
                 catch (ArgumentException)
                 {

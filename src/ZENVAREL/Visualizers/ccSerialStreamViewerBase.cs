@@ -421,7 +421,7 @@ namespace ZENVAREL.Visualizers
             }
 
             ApplySerialVisualizerPolicy(PolicyManager, ccSourceSelector, ccChannelSelector, null);
-        } // OnApplyPolicies
+        } // ApplyPolicies
         #endregion // Policies
 
         #region Event Handlers
