@@ -32,8 +32,7 @@ namespace ZENVAREL.Components
 
         public void EndReporting()
         {
-            var dest = m_Configuration.Destination;
-            dest.NextSequentialNumber = dest.NextSequentialNumber + 1;
+            m_Configuration.Destination.NextSequentialNumber++;
         }
 
         internal void Generate(IReportProvider Source)

@@ -96,15 +96,13 @@ namespace ZENVAREL.Visualizers
 
                 string MapApiPath = (System.Configuration.ConfigurationManager.AppSettings["MapServerAddress"] ?? "http://open.mapquestapi.com/") + "staticmap/v4/getmap?key=" + m_SharedConfiguration.GetAPIKey() + "&";
 
-                string szPOIs = "&pois=";
-
                 StringBuilder sbURL = new StringBuilder();
                 sbURL.Append(MapApiPath);
                 sbURL.Append("size=");
                 sbURL.Append(Convert.ToString(pbMapping.Size.Width));
                 sbURL.Append(",");
                 sbURL.Append(Convert.ToString(pbMapping.Size.Height));
-                sbURL.Append(szPOIs); // The pois tag starts the list or marker locations
+                sbURL.Append("&pois="); // The pois tag starts the list or marker locations
 
                 int nCnt = 0;
                 bool bPinsPlotted = false;
@@ -215,7 +213,7 @@ namespace ZENVAREL.Visualizers
         {
             if (ccChannelSelector.SelectedChannels.IncludeChannel(strChannel))
             {
-                Task result = Task.Factory.StartNew(
+                Task.Factory.StartNew(
                     () =>
                     {
                         var mdEntry = m_LocationList.FirstOrDefault(x => string.Equals(x.Name, strName, StringComparison.OrdinalIgnoreCase));
@@ -241,7 +239,7 @@ namespace ZENVAREL.Visualizers
         {
             if (ccChannelSelector.SelectedChannels.IncludeChannel(strChannel))
             {
-                Task result = Task.Factory.StartNew(
+                Task.Factory.StartNew(
                     () =>
                     {
                         var itemsToRemove = m_LocationList.Where(x => string.Equals(x.Name, strName, StringComparison.OrdinalIgnoreCase)).ToList();
@@ -261,7 +259,7 @@ namespace ZENVAREL.Visualizers
         {
             if (ccChannelSelector.SelectedChannels.IncludeChannel(strChannel))
             {
-                Task result = Task.Factory.StartNew(
+                Task.Factory.StartNew(
                     () =>
                     {
                         m_LocationList.Clear();

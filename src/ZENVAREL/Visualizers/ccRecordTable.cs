@@ -237,8 +237,7 @@ namespace ZENVAREL.Visualizers
                     {
                         if (Storage.RecordTableColumnInformation.From(column).Id == nColumnId)
                         {
-                            int nRealColIndex = column.Index;
-                            row.Cells[nRealColIndex].Value = Values[i];
+                            row.Cells[column.Index].Value = Values[i];
                         }
                     }
                 }
@@ -299,7 +298,7 @@ namespace ZENVAREL.Visualizers
             if (nRow == -1)
             {
                 nRow = dgvRecords.Rows.Add();
-                return dgvRecords.Rows[nRow]; ;
+                return dgvRecords.Rows[nRow];
             }
 
             int nThisRow = nRow + 1 - (dgvRecords.NewRowIndex >= 0 ? dgvRecords.NewRowIndex : dgvRecords.Rows.Count);
@@ -314,8 +313,7 @@ namespace ZENVAREL.Visualizers
         {
             for (int i = 0; i < 5; i++)
             {
-                var column = CreateColumn();
-                dgvRecords.Columns.Add(column);
+                dgvRecords.Columns.Add(CreateColumn());
             }
         }
 
